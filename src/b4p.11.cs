@@ -8,18 +8,13 @@
  */
 namespace Telnorel
 {
-	public class b4p
+	public partial class b4p
 	{
-		private Other Other;
-		public string dateFormat;
-		public string b4pdir;
-		public System.Collections.Hashtable htStreams;
 		/// <summary>
 		/// Carries the outcome of __ini_checkdate, "quanonex" or "soltebex"; the method's own
 		/// return value is empty on both the normal and the exception path.
 		/// </summary>
 		private string var__ini_checkflag;
-		public static System.Globalization.CultureInfo cul;
 		private string __ini_checkdate()
 		{
 			string storedMonth = "";

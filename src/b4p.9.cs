@@ -1,4 +1,4 @@
-using System; using System.Collections; using System.Diagnostics; using System.Drawing; using System.IO; using System.Text; using System.Windows.Forms; using System.Data; using System.Data.SqlClient; using System.Collections.Generic; using Common; using Telnorel; using Telnorel.EnhancedControls; using GenericTypes; using tui; using BinaryFile; using Bitwise; using Door; using FormLib; using HTTP;
+using System; using System.Collections; using System.Diagnostics; using System.Drawing; using System.IO; using System.Text; using System.Windows.Forms; using System.Data; using System.Data.SqlClient; using System.Collections.Generic; using Common; using Telnorel; using Telnorel.EnhancedControls; using BinaryFile; using Bitwise; using FormLib; using HTTP;
 namespace Telnorel {public partial class b4p{
 System.String __main_app_start()
 	{try{

@@ -24,66 +24,6 @@ namespace Telnorel
 {
 	public partial class b4p
 	{
-		/// <summary>
-		/// Road display form; __luzi_main_show sets its ForeLayer before drawing the grid.
-		/// </summary>
-		private CEnhancedForm __luzi_main;
-		private ArrayList __luzi_imgbtn;
-		private CEnhancedImageButton __luzi_imgbtnclear;
-		private CEnhancedImageButton __luzi_imgbtnback;
-		private CEnhancedImageButton __luzi_imgbtnplay;
-		private CEnhancedImageButton __luzi_imgbtnbank;
-		private CEnhancedImageButton __luzi_imgpreplay;
-		private CEnhancedImageButton __luzi_imgprebank;
-		private CEnhancedTimer __luzi_timer2;
-		private CEnhancedImage __luzi_imgplay;
-		private CEnhancedImage __luzi_imgbank;
-		private CEnhancedTimer __luzi_timer1;
-		private CEnhancedMenu __luzi_menu1;
-		private CEnhancedMenu __luzi_changepass;
-		private CEnhancedMenu __luzi_buylience;
-		private CEnhancedMenu __luzi_menu2;
-		private CEnhancedMenu __luzi_mnuabout;
-		private CEnhancedMenu __luzi_choise;
-		private CEnhancedMenu __luzi_qkyw;
-		private CEnhancedMenu __luzi_tjzn;
-		private CEnhancedMenu __luzi_wxbj;
-		private CEnhancedMenu __luzi_tdsz;
-		private CEnhancedMenu __luzi_bgjg;
-		private CEnhancedMenu __luzi_jdpl;
-		private CEnhancedMenu __luzi_sddw;
-		private CEnhancedMenu __luzi_zhuma;
-		private CEnhancedMenu __luzi_xiaoshu;
-		private CEnhancedMenu __luzi_shenjin;
-		private CEnhancedMenu __luzi_mabao;
-		private CEnhancedMenu __luzi_zhangma;
-		private CEnhancedForm __main_form1;
-		private CEnhancedImageButton __main_imgbackluzi;
-		private CEnhancedImageButton __main_imgbtnchange;
-		private CEnhancedImageButton __main_imgbtnregister;
-		private CEnhancedImageButton __main_imgbtnlogin;
-		private CEnhancedImage __main_imgcode;
-		private CEnhancedButton __main_btmobile;
-		private CEnhancedButton __main_btsendsms;
-		private CEnhancedTextBox __main_txtmahao;
-		private CEnhancedTextBox __main_txtdanhao;
-		private ArrayList __main_llnum;
-		private ArrayList __main_imagelist1;
-		private CEnhancedPanel __main_panelp;
-		private CEnhancedTextBox __main_txtuser;
-		private CEnhancedTextBox __main_txtpass;
-		private CEnhancedTextBox __main_txtpassnew;
-		private CEnhancedTextBox __main_txtpassre;
-		private CEnhancedTextBox __main_txtphone;
-		private CEnhancedTextBox __main_txtmail;
-		private CEnhancedTextBox __main_txtwechat;
-		private CEnhancedTextBox __main_txtqq;
-		private CEnhancedTextBox __main_txtverify;
-		private CEnhancedTextBox __main_textbox1;
-		private CEnhancedTextBox __main_txtphonever;
-		private CEnhancedImageButton __main_ibverify;
-		private CEnhancedLabel __main_labverify;
-		private CEnhancedTimer __main_timer1;
 		public Color transColor = Color.Violet;
 		public SolidBrush foreBrush = new SolidBrush(Color.Violet);
 		/// <summary>
@@ -251,7 +191,6 @@ namespace Telnorel
 		private string var__newsql_sqlpassword = "";
 		private byte[] var__ini_num;
 		private byte[] var__ini_cnum;
-		private string var__ini_checkflag = "";
 		private byte var__ini_ininum;
 		private byte var__ini_addnum;
 		private byte var__ini_caddnum;
