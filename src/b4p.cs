@@ -505,12 +505,14 @@ namespace Telnorel
 			var__main_words = new string[0];
 			var__main_it = new string[0];
 			var__main_jt = new string[0];
-			var__main_httptokenchecklink = "https://new.server.example/depass/xregister/login/basic4ppcLogin.php";
-			var__main_linkdb = "https://new.server.example/depass/xregister/login/basic4ppc.php";
-			var__main_httpselectlink = "https://new.server.example/depass/xregister/login/basic4ppcLogin.php";
-			var__main_httpupdate = "https://new.server.example/depass/xregister/login/update.php";
-			var__main_imgcodeurl = "https://new.server.example/images/imgcode.png";
-			var__main_httpreference = "https://new.server.example/depass/xregister/login/referencesearch.php";
+			// TELNOREL_SERVER, when set, replaces the server's base address.
+			string server = Environment.GetEnvironmentVariable("TELNOREL_SERVER") ?? "https://new.server.example";
+			var__main_httptokenchecklink = server + "/depass/xregister/login/basic4ppcLogin.php";
+			var__main_linkdb = server + "/depass/xregister/login/basic4ppc.php";
+			var__main_httpselectlink = server + "/depass/xregister/login/basic4ppcLogin.php";
+			var__main_httpupdate = server + "/depass/xregister/login/update.php";
+			var__main_imgcodeurl = server + "/images/imgcode.png";
+			var__main_httpreference = server + "/depass/xregister/login/referencesearch.php";
 			var__newsql_values = new string[0];
 			var__newsql_content = new string[0];
 			var__newsql_spnam = new string[0];
