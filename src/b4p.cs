@@ -409,6 +409,7 @@ namespace Telnorel
 				tdRunning = Thread.CurrentThread;
 				b4pdir = Application.StartupPath;
 				cPPC = "false";
+				cul = CultureInfo.InvariantCulture;
 				alFormsDisplayOrder = new ArrayList();
 				// Named slots give code on this thread the platform flag, the optimised flag, this
 				// instance and a version number.
