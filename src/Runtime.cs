@@ -71,9 +71,10 @@ namespace Telnorel
 			return b < 0 ? 0 : b;
 		}
 
+		/// <summary>Up to length characters from start; fewer when the text ends first.</summary>
 		public string SubString(string s, int start, int length)
 		{
-			return s.Substring(start, length);
+			return s.Substring(start, Math.Min(length, s.Length - start));
 		}
 
 		public void Shell(string file, string args)
