@@ -215,8 +215,11 @@ namespace Telnorel.EnhancedControls
 		{
 			object parent = owner.htControls[parentKey];
 			if (parent is Form form) {
+				Size client = form.ClientSize;
 				if (form.Menu == null) form.Menu = new MainMenu();
 				form.Menu.MenuItems.Add(this);
+				// The form keeps its client size, so the menu bar takes no room from the controls.
+				form.ClientSize = client;
 			} else {
 				((MenuItem)parent).MenuItems.Add(this);
 			}

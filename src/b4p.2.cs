@@ -249,7 +249,7 @@ namespace Telnorel
 					if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) > 3.0 && num2 > 0.0)
 					{
 						num2 += 1.0;
-						if (text12[(int)(text12.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num2.ToString(cul), "3") && (Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "BBB" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "PPP" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "BBP" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "PPB"))
+						if (text12.Length > 0 && text12[(int)(text12.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num2.ToString(cul), "3") && (Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "BBB" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "PPP" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "BBP" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "PPB"))
 						{
 							num2 = 0.0;
 						}
@@ -309,7 +309,7 @@ namespace Telnorel
 						if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 > 3.0 && num3 > 0.0)
 						{
 							num3 += 1.0;
-							if (text13[(int)(text13.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num3.ToString(cul), "3") && (Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "ZZZ" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "FFF" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "ZZF" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "FFZ"))
+							if (text13.Length > 0 && text13[(int)(text13.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num3.ToString(cul), "3") && (Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "ZZZ" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "FFF" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "ZZF" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "FFZ"))
 							{
 								num3 = 0.0;
 							}
@@ -369,7 +369,7 @@ namespace Telnorel
 						if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 > 3.0 && num4 > 0.0)
 						{
 							num4 += 1.0;
-							if (text14[(int)(text14.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num4.ToString(cul), "3") && (Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "ZZZ" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "FFF" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "ZZF" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "FFZ"))
+							if (text14.Length > 0 && text14[(int)(text14.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num4.ToString(cul), "3") && (Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "ZZZ" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "FFF" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "ZZF" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "FFZ"))
 							{
 								num4 = 0.0;
 							}

@@ -138,27 +138,27 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 		/// warned and __luzi_mnuclear runs, so marks kept under the previous mode are not mixed
 		/// with the new one.
 		/// </summary>
-		string __luzi_xiaoshu_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,14)+("+ 消数揽")); if(!((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
+		string __luzi_xiaoshu_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 消数揽")); if(!((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
 { __luzi_shenjin.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_xiaoshu.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_writezmchoise("xiaoshu"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_xiaoshu_click"); return ""; } }
 		/// <summary>
 		/// Same steps as the xiaoshu handler, leaving only the shenjin box checked and storing the
 		/// key "shenjin".
 		/// </summary>
-		string __luzi_shenjin_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,14)+("+ 胜进揽")); if(!((__luzi_shenjin.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
+		string __luzi_shenjin_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 胜进揽")); if(!((__luzi_shenjin.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
 { __luzi_xiaoshu.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_shenjin.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_writezmchoise("shenjin"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_shenjin_click"); return ""; } }
 		/// <summary>
 		/// Same steps for mabao, which __luzi_sumbet handles with two-Z windows and t_ShenJin1.
 		/// </summary>
-		string __luzi_mabao_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,14)+("+ 孖宝揽")); if(!((__luzi_mabao.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
+		string __luzi_mabao_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 孖宝揽")); if(!((__luzi_mabao.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
 { __luzi_xiaoshu.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_shenjin.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_writezmchoise("mabao"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_mabao_click"); return ""; } }
 		/// <summary>
 		/// The zhangma box is stored under the key "shuanglong", not under its own name, so
 		/// anything that reads the stored choice must map that key back to this box.
 		/// </summary>
-		string __luzi_zhangma_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,14)+("+ 双龙揽")); if(!((__luzi_zhangma.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
+		string __luzi_zhangma_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 双龙揽")); if(!((__luzi_zhangma.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
 { __luzi_xiaoshu.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_shenjin.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_writezmchoise("shuanglong"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_zhangma_click"); return ""; } }
 		/// <summary>

@@ -102,9 +102,10 @@ namespace Telnorel
 			} catch (Exception ex) {ShowError(ex, "_main_httpregselect");return "";}
 		}
 
+		/// <summary>Names the account by the user name and the token the server gave at login.</summary>
 		private string __main_httpchangepassword(string var__main_user, string var__main_newpw)
 		{
-			try {return __main_httppost(var__main_key + "&change&update " + var__main_str_query + "," + var__main_user + "," + var__main_pwd + "," + var__main_newpw);
+			try {return __main_httppost(var__main_key + "&change&update " + var__main_str_query + "," + var__main_user + "," + var__main_usertoken + "," + var__main_newpw);
 			} catch (Exception ex) {ShowError(ex, "_main_httpchangepassword");return "";}
 		}
 

@@ -2,11 +2,12 @@
 """Stand-in for the sign-in and licence server the program posts to.
 
 Serves, under /depass/xregister/login/, basic4ppcLogin.php (password check, new token, token
-check, reference search), basic4ppc.php (register, change password) and update.php (current
-version), and /images/imgcode.png. Accounts are kept in a JSON file. As a licence server's
-stand-in it licenses no one: a right password answers "44" (unlicensed), never "77".
+check, reference search), basic4ppc.php (register, change password for the holder of the
+account's login token) and update.php (current version, a setting), and /images/imgcode.png.
+Accounts are kept in a JSON file; an empty one holds none. As a licence server's stand-in it
+licenses no one: a right password answers "44" (unlicensed), never "77".
 
-    python3 stubs/server.py [port] [accounts file]      (defaults 8080, stubs/accounts.json)
+    python3 stubs/server.py [port] [accounts file] [version]   (defaults 8080, stubs/accounts.json, 1.70)
 """
 import json
 import os
@@ -18,11 +19,11 @@ from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 HERE = os.path.dirname(os.path.abspath(__file__))
 PORT = int(sys.argv[1]) if len(sys.argv) > 1 else 8080
 ACCOUNTS = sys.argv[2] if len(sys.argv) > 2 else os.path.join(HERE, "accounts.json")
-VERSION = "1.70"
+VERSION = sys.argv[3] if len(sys.argv) > 3 else "1.70"
 
 
 def load():
-    if not os.path.exists(ACCOUNTS):
+    if not os.path.exists(ACCOUNTS) or os.path.getsize(ACCOUNTS) == 0:
         return {}
     with open(ACCOUNTS, encoding="utf-8") as f:
         return json.load(f)
@@ -52,8 +53,8 @@ def answer(body):
         return "注册成功!"
     if module == "change" and verb == "update" and len(args) == 4:
         user = accounts.get(args[1])
-        if user is None or user["pw"] != args[2]:
-            return "原密码不正确!"
+        if user is None or not user["token"] or user["token"] != args[2]:
+            return "用户验证失败!"
         user["pw"] = args[3]
         save(accounts)
         return "密码修改成功!"
