@@ -120,8 +120,7 @@ namespace Telnorel.EnhancedControls
 		public void AddEvents()
 		{
 			Router.Hook(owner, name, extra, "close", h => FormClosed += (s, e) => h(s, e));
-			Router.Hook(owner, name, extra, "show", h => Shown += h);
-			Router.Hook(owner, name, extra, "show", h => VisibleChanged += (s, e) => { if (Visible && IsHandleCreated && owner.shownForm != this) h(s, e); });
+			Router.Hook(owner, name, extra, "show", h => VisibleChanged += (s, e) => { if (Visible) h(s, e); });
 			Router.Hook(owner, name, extra, "click", h => Click += h);
 		}
 	}

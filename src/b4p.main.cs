@@ -38,7 +38,7 @@ namespace Telnorel
 
 		private string __main_displayluzi()
 		{
-			try {__main_form1.Hide();__luzi_main.Show();__luzi_main_show();return "";
+			try {__main_form1.Hide();__luzi_main.Show();return "";
 			} catch (Exception ex) {ShowError(ex, "_main_displayluzi");return "";}
 		}
 
