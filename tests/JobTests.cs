@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -121,6 +122,7 @@ public class JobTests
 	{
 		using (var p = new ProgramRun(SavedAccount("F", "0", "BPB"))) {
 			Assert.Same(Road(p), p.B.shownForm);
+			Assert.Equal(new Size(p.B.screenX, p.B.screenY), Road(p).ClientSize);
 			Assert.Equal("BPB", p.Get<string>("var__luzi_bps"));
 			Assert.False(((MenuItem)p.B.htControls["__luzi_qkyw"]).Enabled);
 			Assert.True(((MenuItem)p.B.htControls["__luzi_buylience"]).Enabled);
