@@ -132,9 +132,9 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 { __luzi_main.drawString(__luzi_main.foreGraphics,"注码",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-65536)); var__luzi_str1=var__luzi_bet[0].ToString(cul); var__luzi_str2=var__luzi_bet[1].ToString(cul); var__luzi_str3=var__luzi_bet[2].ToString(cul); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str3,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str2,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(80)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str1,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(60)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); if((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true"))
 { (((int)System.Windows.Forms.MessageBox.Show("已经进入危险注码区，建议停止投注！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_displaybet"); return ""; } }
 		/// <summary>
-		/// The title is cut to its first 14 characters and given this mode's suffix on every click,
-		/// even if the mode is already checked. Only when the box is not checked are all four boxes
-		/// set and the key stored. When var__luzi_bps holds more than five characters, the user is
+		/// The title is cut to its first 13 characters, the algorithm title, and given this mode's
+		/// suffix on every click, even if the mode is already checked. Only when the box is not
+		/// checked are all four boxes set and the key stored. When var__luzi_bps holds more than five characters, the user is
 		/// warned and __luzi_mnuclear runs, so marks kept under the previous mode are not mixed
 		/// with the new one.
 		/// </summary>
