@@ -19,7 +19,7 @@ public class JobTests
 	{
 		using (var p = new ProgramRun()) {
 			p.Call("__newsql_savedatarecord", "t_KEY", "1", "1", "ID|Flag|vipID|Username|Password|Token", flag + "|" + level + "|" + ProgramRun.NewName() + "|1234567890|tok");
-			foreach (char c in results) p.Sub(c == 'B' ? "__luzi_imgbtnbank_click" : "__luzi_imgbtnplay_click");
+			p.Record(results);
 			p.Sub("__main_form1_close");
 			return p.Dir;
 		}
@@ -81,10 +81,9 @@ public class JobTests
 	[Fact]
 	public void ChangePasswordWorksAfterResultsAndAfterARestartAndOnlyForTheLoginToken()
 	{
-		string user = ProgramRun.NewName(), dir;
+		string user, dir;
 		using (var p = new ProgramRun()) {
-			p.Register(user, "secret1");
-			p.Login(user, "secret1");
+			user = p.SignUp();
 			p.Sub("__luzi_imgbtnbank_click");
 			p.Sub("__luzi_imgbtnplay_click");
 			p.Sub("__luzi_changepass_click");
@@ -150,7 +149,7 @@ public class JobTests
 			for (int i = 0; i < 6; i++) p.Sub("__luzi_timer1_tick");
 			Assert.Equal("", p.Get<string>("var__luzi_prebps"));
 			Assert.Equal("B", p.Get<string>("var__luzi_bps"));
-			foreach (char c in "BPBPPBBBPBPPPBBBP") p.Sub(c == 'B' ? "__luzi_imgbtnbank_click" : "__luzi_imgbtnplay_click");
+			p.Record("BPBPPBBBPBPPPBBBP");
 			Assert.Equal("BBPBPPBBBPBPPPBBBP", p.Row("T_LuDan", "1", 0));
 			p.Sub("__luzi_imgbtnclear_click");
 			Assert.Equal("", p.Get<string>("var__luzi_bps"));
@@ -191,7 +190,7 @@ public class JobTests
 			foreach (char c in "BPBPPBBBPBPPPBBBPBBPPBPB") {
 				int length = p.Get<string>("var__luzi_bps").Length;
 				short bet = p.Get<short>("var__luzi_lastbet");
-				p.Sub(c == 'B' ? "__luzi_imgbtnbank_click" : "__luzi_imgbtnplay_click");
+				p.Record(c.ToString());
 				Assert.Equal(bet.ToString(), p.Row("t_Lastbets", (length + 1).ToString(), 0));
 				for (int i = 0; i < 10 && timer.Enabled; i++) p.Sub("__luzi_timer2_tick");
 				Assert.False(timer.Enabled);
@@ -206,9 +205,7 @@ public class JobTests
 	public void TheTokenCheckPassesTheSameTokenAndUnknownUsersAndClosesOnAnother()
 	{
 		using (var p = new ProgramRun()) {
-			string user = ProgramRun.NewName();
-			p.Register(user, "secret1");
-			p.Login(user, "secret1");
+			string user = p.SignUp();
 			int shown = p.Messages.Count;
 			foreach (string name in new[] { user, "nobody" }) {
 				p.Set("var__main_name", name);

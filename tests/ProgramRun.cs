@@ -129,6 +129,21 @@ public sealed class ProgramRun : IDisposable
 		Sub("__main_imgbtnlogin_buttonup");
 	}
 
+	/// <summary>Records each result of road, B or P, by the road form's bank and play buttons.</summary>
+	public void Record(string road)
+	{
+		foreach (char c in road) Sub(c == 'B' ? "__luzi_imgbtnbank_click" : "__luzi_imgbtnplay_click");
+	}
+
+	/// <summary>Registers a new user with the password secret1 and logs in; returns the name.</summary>
+	public string SignUp()
+	{
+		string user = NewName();
+		Register(user, "secret1");
+		Login(user, "secret1");
+		return user;
+	}
+
 	public void Dispose()
 	{
 		answerer.Dispose();
