@@ -244,9 +244,8 @@ namespace Telnorel
 					// Cooldown for the raw track: num2 counts positions since the last accepted
 					// window. At a count of 3, a window can be read early if the last forecast
 					// character is "0" (an empty forecast has none) and the window is a known
-					// pattern. At 4 the track always
-					// reopens, so windows normally do not overlap; a match at position 3 reopens
-					// at position 6.
+					// pattern. At 4 the track always reopens, so windows normally do not overlap;
+					// a match at position 3 reopens at position 6.
 					if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) > 3.0 && num2 > 0.0)
 					{
 						num2 += 1.0;

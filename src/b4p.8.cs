@@ -134,9 +134,9 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 		/// <summary>
 		/// The title is cut to its first 13 characters, the algorithm title, and given this mode's
 		/// suffix on every click, even if the mode is already checked. Only when the box is not
-		/// checked are all four boxes set and the key stored. When var__luzi_bps holds more than five characters, the user is
-		/// warned and __luzi_mnuclear runs, so marks kept under the previous mode are not mixed
-		/// with the new one.
+		/// checked are all four boxes set and the key stored. When var__luzi_bps holds more than
+		/// five characters, the user is warned and __luzi_mnuclear runs, so marks kept under the
+		/// previous mode are not mixed with the new one.
 		/// </summary>
 		string __luzi_xiaoshu_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 消数揽")); if(!((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
 { __luzi_shenjin.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_xiaoshu.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_writezmchoise("xiaoshu"); if(var__luzi_bps.Length>(5))
