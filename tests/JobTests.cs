@@ -11,7 +11,7 @@ public class JobTests
 	const string Unlicensed = "您是非授权用户，软件大部分功能无法使用，请谅解！";
 	const string WrongLogin = "用户名或密码不正确!";
 
-	static string Code(ProgramRun p) { return ((Control)p.B.htControls["__main_labverify"]).Text; }
+	static string Code(ProgramRun p) { return p.Text("__main_labverify"); }
 	static Form Road(ProgramRun p) { return (Form)p.B.htControls["__luzi_main"]; }
 
 	/// <summary>Saves an account in t_KEY of a new folder, as a login would, and returns the folder.</summary>
@@ -51,8 +51,8 @@ public class JobTests
 			for (int i = 1; i <= 3; i++) {
 				string code = Code(p);
 				p.Login(user, "wrongpw" + i);
-				Assert.Equal("", ((Control)p.B.htControls["__main_txtuser"]).Text);
-				Assert.Equal("", ((Control)p.B.htControls["__main_txtpass"]).Text);
+				Assert.Equal("", p.Text("__main_txtuser"));
+				Assert.Equal("", p.Text("__main_txtpass"));
 				Assert.NotEqual(code, Code(p));
 			}
 			Assert.Equal(new[] { WrongLogin, WrongLogin, WrongLogin, "多次尝试错误，IP已经被锁!" }, p.Messages.Skip(2));
@@ -87,7 +87,7 @@ public class JobTests
 			p.Sub("__luzi_imgbtnbank_click");
 			p.Sub("__luzi_imgbtnplay_click");
 			p.Sub("__luzi_changepass_click");
-			Assert.Equal(user, ((Control)p.B.htControls["__main_txtuser"]).Text);
+			Assert.Equal(user, p.Text("__main_txtuser"));
 			p.Type("__main_txtpass", "newpass8");
 			p.Sub("__main_imgbtnchange_buttonup");
 			Assert.Equal("密码修改成功!", p.Messages.Last());

@@ -91,6 +91,9 @@ public sealed class ProgramRun : IDisposable
 	/// <summary>Sets the text of a control found by name.</summary>
 	public void Type(string control, string text) { ((Control)B.htControls[control]).Text = text; }
 
+	/// <summary>The text of a control found by name.</summary>
+	public string Text(string control) { return ((Control)B.htControls[control]).Text; }
+
 	/// <summary>Field i of a row of a table in luzi8, as the program reads it (the ID left out).</summary>
 	public string Row(string table, string id, int i) { return Sub("__newsql_readdatarecord", table, id).Split('|')[i]; }
 
@@ -125,7 +128,7 @@ public sealed class ProgramRun : IDisposable
 	{
 		Type("__main_txtuser", user);
 		Type("__main_txtpass", pw);
-		Type("__main_txtverify", ((Control)B.htControls["__main_labverify"]).Text);
+		Type("__main_txtverify", Text("__main_labverify"));
 		Sub("__main_imgbtnlogin_buttonup");
 	}
 
