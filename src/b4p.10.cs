@@ -264,7 +264,7 @@ namespace Telnorel
                 __newsql_command.CommandText = "SELECT " + 
                     var__newsql_str + " FROM t_zhangma";
                 __newsql_data.Value = __newsql_command.ExecuteReader();
-                result = __newsql_data.GetValue(0);
+                if (__newsql_data.ReadNextRow()) {result = __newsql_data.GetValue(0);}
                 __newsql_data.Close();__newsql_connection.EndTransaction();
                 return result;
             } catch (Exception ex) {ShowError(ex, 

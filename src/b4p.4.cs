@@ -133,11 +133,11 @@ namespace Telnorel
                                         while ((ai > (double)(0)) ? (ak <= aj) : (ak >= aj))
                                         {
                                             // Draws in transColor from the cell's top-left to its
-                                            // bottom-right pixel, each inset by 1. A cell is 2% of
+                                            // bottom-right pixel, each inset by 1. A cell is 1% of
                                             // var__luzi_dx wide and 4% of var__luzi_dy high, so
-                                            // with var__luzi_dx = 500, column 3 spans x from 21 to
-                                            // 29.
-                                            __luzi_main.line(__luzi_main.foreGraphics, (int)((var__luzi_x1 - 1d) * 0.02 * var__luzi_dx + 1d), (int)((var__luzi_y1 - 1d) * 0.04 * var__luzi_dy + 1d), (int)(var__luzi_x1 * 0.02 * var__luzi_dx - 1d), (int)(var__luzi_y1 * 0.04 * var__luzi_dy - 1d), transColor, true, true);
+                                            // with var__luzi_dx = 500, column 3 spans x from 11 to
+                                            // 14.
+                                            __luzi_main.line(__luzi_main.foreGraphics, (int)((var__luzi_x1 - 1d) * 0.01 * var__luzi_dx + 1d), (int)((var__luzi_y1 - 1d) * 0.04 * var__luzi_dy + 1d), (int)(var__luzi_x1 * 0.01 * var__luzi_dx - 1d), (int)(var__luzi_y1 * 0.04 * var__luzi_dy - 1d), transColor, true, true);
                                             var__luzi_x1 = (var__luzi_x1 + (double)(1));
                                             double ax = ak = ak + ai;
                                             e = ax.ToString(cul);
@@ -213,7 +213,7 @@ namespace Telnorel
                                         ap = e == "" ? 0d : double.Parse(e, cul);
                                         while ((an > (double)(0)) ? (ap <= ao) : (ap >= ao))
                                         {
-                                            __luzi_main.line(__luzi_main.foreGraphics, (int)((var__luzi_x1 - 1d) * 0.02 * var__luzi_dx + 1d), (int)((var__luzi_y1 - 1d) * 0.04 * var__luzi_dy + 1d), (int)(var__luzi_x1 * 0.02 * var__luzi_dx - 1d), (int)(var__luzi_y1 * 0.04 * var__luzi_dy - 1d), transColor, true, true);
+                                            __luzi_main.line(__luzi_main.foreGraphics, (int)((var__luzi_x1 - 1d) * 0.01 * var__luzi_dx + 1d), (int)((var__luzi_y1 - 1d) * 0.04 * var__luzi_dy + 1d), (int)(var__luzi_x1 * 0.01 * var__luzi_dx - 1d), (int)(var__luzi_y1 * 0.04 * var__luzi_dy - 1d), transColor, true, true);
                                             var__luzi_x1 = (var__luzi_x1 + (double)(1));
                                             double ba = ap = ap + an;
                                             e = ba.ToString(cul);

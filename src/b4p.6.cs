@@ -241,13 +241,12 @@ namespace Telnorel
 				var__luzi_dyzstr = var__luzi_xlstr = var__luzi_jystr = "";
 				var__luzi_d31 = var__luzi_d22 = var__luzi_d40 = "";
 				var__luzi_win = var__luzi_wins = var__luzi_lost = var__luzi_losts = 0;
-				// __luzi_writebps copies var__luzi_lastbet into var__luzi_win before saving. That
-				// means the saved WIN value and the t_Lastbets row for length 0 take the bet held
-				// before the reset below, not 0.
+				// __luzi_writebps copies var__luzi_lastbet into var__luzi_win before saving, so the
+				// bet is reset first and the saved WIN value and t_Lastbets row for length 0 are 0.
+				var__luzi_lastbet = 0;
 				__luzi_writebps(var__luzi_bps);
 
 				var__luzi_forecastbp = "N";
-				var__luzi_lastbet = 0;
 				return "";
 			}
 			catch(Exception ex)

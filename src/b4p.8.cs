@@ -24,23 +24,24 @@ namespace Telnorel
 		/// mabao, then zhangma. If no box is checked, the stake keeps its initial 0, so the display
 		/// shows the stop message. For xiaoshu, the two flags are cleared first, and the whole
 		/// record is replayed from its first mark into a working string in which some Z marks
-		/// cancel earlier marks. The stake is then read from row length+1 of t_ZHUMA, so a fully
-		/// cancelled record gives row 1. Any exception is passed to ShowError with the method name,
+		/// cancel earlier marks. The stake is then read from row length+1 of t_ZHUMA, so an empty
+		/// or fully cancelled record gives row 1. Any exception is passed to ShowError with the method name,
 		/// and the method returns an empty string.
 		/// </summary>
-		string __luzi_sumbet() { short var__luzi_i = 0; short var__luzi_bet = 0; string var__luzi_c = ""; string var__luzi_ch = ""; string var__luzi_str3 = ""; string var__luzi_str2 = ""; string var__luzi_str = ""; string var__luzi_str9b = ""; string var__luzi_str6 = ""; string var__luzi_stringb_r = ""; double var_II_step = 1, var_II_last = 0d, var_II_first = 0d; try { if(((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true"))&&(var__luzi_czfstrx.Length>0))
+		string __luzi_sumbet() { short var__luzi_i = 0; short var__luzi_bet = 0; string var__luzi_c = ""; string var__luzi_ch = ""; string var__luzi_str3 = ""; string var__luzi_str2 = ""; string var__luzi_str = ""; string var__luzi_str9b = ""; string var__luzi_str6 = ""; string var__luzi_stringb_r = ""; double var_II_step = 1, var_II_last = 0d, var_II_first = 0d; try { if((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true"))
 { var__luzi_touweiflag=Boolean.Parse("false"); var__luzi_gezhongflag=Boolean.Parse("false"); var_II_step = 1; var_II_last = var__luzi_czfstrx.Length; var_II_first = 1d; for(double var_II=var_II_first; var_II <= var_II_last; var_II+=var_II_step) { 
 
 // The length-zero test can't succeed, because a mark has just been appended. The last mark is read
 // before the touwei trim, and the last two marks are read after it. After FFZFFZ, the next Z drops
-// four marks. A ZZ ending drops the last five marks, clearing the string if five or fewer remain.
-// A Z that follows a lone earlier Z drops four marks, and otherwise a Z only arms the gezhong
-// flag. Trace of FZZ: at F nothing happens, at FZ the flag is armed, and at FZZ the ZZ rule sees
-// 3-5 <= 0 and clears the string, giving row 1. Trace of FFFZFZ: the flag is armed at FFFZ, and
-// the final Z trims the string to FF, giving row 3.
+// four marks, or all of them when the gezhong rule has already cut the string below four. A ZZ
+// ending drops the last five marks, clearing the string if five or fewer remain. A Z that follows a
+// lone earlier Z drops four marks, and otherwise a Z only arms the gezhong flag. Trace of FZZ: at F
+// nothing happens, at FZ the flag is armed, and at FZZ the ZZ rule sees 3-5 <= 0 and clears the
+// string, giving row 1. Trace of FFFZFZ: the flag is armed at FFFZ, and the final Z trims the
+// string to FF, giving row 3.
 var__luzi_str+=var__luzi_czfstrx[(int)(Double.Parse(var_II.ToString(cul),cul)-1)].ToString(cul); if((var__luzi_str.Length.ToString(cul))==("0"))
 { var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } if(var__luzi_str.Length>0) { var__luzi_c=var__luzi_str[(int)(var__luzi_str.Length-1)].ToString(cul); if((LCompareEqual(var__luzi_c,"Z"))&&((var__luzi_touweiflag.ToString().ToLower(cul).ToLower(cul))==("true")))
-{ var__luzi_str=Other.SubString(var__luzi_str,0,(int)((var__luzi_str.Length-4))); var__luzi_touweiflag=Boolean.Parse("false"); } if(var__luzi_str.Length>1) { var__luzi_str9b=Other.SubString(var__luzi_str,(int)((var__luzi_str.Length-2)),2); if(var__luzi_str.Length>(5))
+{ var__luzi_str=Other.SubString(var__luzi_str,0,Math.Max(0,var__luzi_str.Length-4)); var__luzi_touweiflag=Boolean.Parse("false"); } if(var__luzi_str.Length>1) { var__luzi_str9b=Other.SubString(var__luzi_str,(int)((var__luzi_str.Length-2)),2); if(var__luzi_str.Length>(5))
 { var__luzi_str6=Other.SubString(var__luzi_str,(int)((var__luzi_str.Length-6)),6); if(LCompareEqual(var__luzi_str6,"FFZFFZ"))
 { var__luzi_touweiflag=Boolean.Parse("true"); } } if(LCompareEqual(var__luzi_str9b,"ZZ"))
 { var__luzi_i=(short)(((var__luzi_str.Length-5))); if(var__luzi_i<=0)

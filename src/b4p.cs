@@ -605,7 +605,7 @@ namespace Telnorel
 		/// <summary>
 		/// Sends the local version to the server and compares the reply with the local version
 		/// text. Any reply not matching that text exactly, an empty one included, shows the update
-		/// prompt.
+		/// prompt; "0", the answer after a network failure, shows none.
 		/// </summary>
 		private string __luzi_checkupdate()
 		{
@@ -617,7 +617,7 @@ namespace Telnorel
 				// as 1, and "" is sent as 0.
 				var__luzi_data = __luzi_httpcheckupdate((short) ((var__luzi_versionluzi == "") ? 0.0 : double.Parse(var__luzi_versionluzi, cul)));
 				// The Boolean result is turned into lower-case text and compared with "true".
-				if (CompareEqual(var__luzi_data, var__luzi_versionluzi).ToString(cul).ToLower(cul).ToLower(cul) != "true") {
+				if (var__luzi_data != "0" && CompareEqual(var__luzi_data, var__luzi_versionluzi).ToString(cul).ToLower(cul).ToLower(cul) != "true") {
 					// The MessageBox result is cast to int and kept as text. DialogResult.Yes has
 					// the value 6, so "6" means the user accepted and the download page is opened.
 					var__luzi_value = ((int) MessageBox.Show("监测到有更新的版本，版本号是：" + var__luzi_data + "。请及时更新!", "quanonex QQ:100000001", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1)).ToString(cul);

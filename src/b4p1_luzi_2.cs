@@ -89,13 +89,13 @@ _luzi_x=(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))*(0.0075*var__luzi_dx))+(0.7
 __luzi_main.line(__luzi_main.foreGraphics,(int)(_luzi_x),(int)((0.26*var__luzi_dy)),(int)(_luzi_x),(int)((0.38*var__luzi_dy)),Color.FromArgb(-8093052),false,false);
 _luzi_i=(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))+(1))+"";
 } while(!(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))>(40)));
-// Three full-width lines at 0.40, 0.44 and 0.48 of dy.
+// Eight full-width lines from 0.40 to 0.68 of dy, closing the lower area's seven rows.
 _luzi_i="0";
-if(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))<=(2))do {
+if(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))<=(7))do {
 _luzi_y=(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))*(0.04*var__luzi_dy))+(0.4*var__luzi_dy);
 __luzi_main.line(__luzi_main.foreGraphics,0,(int)(_luzi_y),(int)(var__luzi_dx),(int)(_luzi_y),Color.FromArgb(-8093052),false,false);
 _luzi_i=(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))+(1))+"";
-} while(!(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))>(2)));
+} while(!(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))>(7)));
 // Vertical lines for the lower area, running from 0.4*dy down to 0.68*dy.
 _luzi_i="1";
 if(((_luzi_i=="")?0:Double.Parse(_luzi_i,cul))<=(100))do {
@@ -436,7 +436,7 @@ _luzi_i=-1;
 // zuopianyi=2 and x1=5 it blanks 5 and 6, draws at 8, 9 and 10, and leaves x1 at 10 for the final
 // mark at the end of the method.
 if((((_luzi_i)>(0))?(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))<=(1)):(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))>=(1))))do {
-__luzi_main.line(__luzi_main.foreGraphics,(int)((((var__luzi_x1-1))*(0.02)*var__luzi_dx+(1))),(int)((((var__luzi_y1-1))*(0.04)*var__luzi_dy+(1))),(int)(((var__luzi_x1)*(0.02)*var__luzi_dx-(1))),(int)(((var__luzi_y1)*(0.04)*var__luzi_dy-(1))),transColor,true,true);
+__luzi_main.line(__luzi_main.foreGraphics,(int)((((var__luzi_x1-1))*(0.01)*var__luzi_dx+(1))),(int)((((var__luzi_y1-1))*(0.04)*var__luzi_dy+(1))),(int)(((var__luzi_x1)*(0.01)*var__luzi_dx-(1))),(int)(((var__luzi_y1)*(0.04)*var__luzi_dy-(1))),transColor,true,true);
 var__luzi_x1=var__luzi_x1+1;
 _luzi_leftstep=(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))+(_luzi_i))+"";
 } while(!((((_luzi_i)>(0))?(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))<=(1)):(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))>=(1)))));
@@ -483,7 +483,7 @@ if(((var__luzi_zuopianyi)>(0)))
 _luzi_leftstep=(var__luzi_zuopianyi)+"";
 _luzi_i=-1;
 if((((_luzi_i)>(0))?(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))<=(1)):(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))>=(1))))do {
-__luzi_main.line(__luzi_main.foreGraphics,(int)((((var__luzi_x1-1))*(0.02)*var__luzi_dx+(1))),(int)((((var__luzi_y1-1))*(0.04)*var__luzi_dy+(1))),(int)(((var__luzi_x1)*(0.02)*var__luzi_dx-(1))),(int)(((var__luzi_y1)*(0.04)*var__luzi_dy-(1))),transColor,true,true);
+__luzi_main.line(__luzi_main.foreGraphics,(int)((((var__luzi_x1-1))*(0.01)*var__luzi_dx+(1))),(int)((((var__luzi_y1-1))*(0.04)*var__luzi_dy+(1))),(int)(((var__luzi_x1)*(0.01)*var__luzi_dx-(1))),(int)(((var__luzi_y1)*(0.04)*var__luzi_dy-(1))),transColor,true,true);
 var__luzi_x1=var__luzi_x1+1;
 _luzi_leftstep=(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))+(_luzi_i))+"";
 } while(!((((_luzi_i)>(0))?(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))<=(1)):(((_luzi_leftstep=="")?0:Double.Parse(_luzi_leftstep,cul))>=(1)))));

@@ -1,7 +1,9 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Telnorel.EnhancedControls;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
 
@@ -154,6 +156,10 @@ public class JobTests
 			p.Sub("__luzi_imgbtnclear_click");
 			Assert.Equal("", p.Get<string>("var__luzi_bps"));
 			Assert.Equal("", p.Row("T_LuDan", "1", 0));
+			// A streak that steps left along the bottom row and moves back keeps the mark above it.
+			p.Record("BPPPPPPPP");
+			var fore = (Bitmap)typeof(CEnhancedForm).GetField("fore", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Road(p));
+			Assert.Equal(Color.Blue.ToArgb(), fore.GetPixel((int)p.Get<double[]>("var__luzi_lx")[2], (int)p.Get<double[]>("var__luzi_ly")[6]).ToArgb());
 			Assert.Empty(p.Errors);
 		}
 	}
@@ -176,6 +182,14 @@ public class JobTests
 	{
 		using (var p = new ProgramRun(SavedAccount("F", "0"))) {
 			p.Sub("__luzi_xiaoshu_click");
+			// Xiaoshu starts an empty record at row 1, and a Z after FFZFFZ leaves no marks.
+			foreach (string record in new[] { "", "FFZFFZZ" }) {
+				p.Set("var__luzi_lastbet", (short)0);
+				p.Set("var__luzi_czfstrx", record);
+				p.Sub("__luzi_sumbet");
+				Assert.Equal(p.Row("t_ZHUMA", "1", 1), p.Get<short>("var__luzi_lastbet").ToString());
+			}
+			Assert.Empty(p.Errors);
 			p.Sub("__luzi_mabao_click");
 			Assert.Equal("mabao", p.Row("t_Choise", "1", 4));
 			Assert.Equal("运佳中国1.72 八卦九宫+ 孖宝揽", Road(p).Text);
@@ -231,6 +245,10 @@ public class JobTests
 			p.Set("var__luzi_versionluzi", "1.69");
 			p.Sub("__luzi_checkupdate");
 			Assert.Equal(new[] { "监测到有更新的版本，版本号是：1.70。请及时更新!" }, p.Messages);
+			p.Set("var__main_httpupdate", "http://127.0.0.1:1/update.php");
+			p.Sub("__luzi_checkupdate");
+			Assert.Equal("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!", p.Messages.Last());
+			Assert.Equal(2, p.Messages.Count);
 		}
 	}
 

@@ -46,9 +46,11 @@ public sealed class ProgramRun : IDisposable
 		answerer.Tick += (s, e) => {
 			if (current != this) return;
 			foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
-				Messages.Add((string)box.GetType().GetField("msgbox_text", All).GetValue(box));
-				// No to every question: no download page opens, and an error stops the program.
-				box.DialogResult = DialogResult.No;
+				string text = (string)box.GetType().GetField("msgbox_text", All).GetValue(box);
+				Messages.Add(text);
+				// No to every question, so no download page opens; Yes to an error, so the
+				// program goes on and the test reports it.
+				box.DialogResult = text.StartsWith("An error occurred") ? DialogResult.Yes : DialogResult.No;
 			}
 		};
 		answerer.Start();
