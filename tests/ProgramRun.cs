@@ -151,9 +151,13 @@ public sealed class ProgramRun : IDisposable
 
 	public void Dispose()
 	{
-		answerer.Dispose();
-		// Takes up the quit message that CloseProgram leaves, as the end of the process would.
+		// Stops the program's timers, so that none of them shows a box once this run is gone.
+		foreach (object c in B.htControls.Values.Cast<object>().ToList())
+			if (c is Timer t) t.Enabled = false;
+		// Takes up the quit message that CloseProgram leaves, as the end of the process would; a
+		// box that a queued reply still shows is answered.
 		Application.DoEvents();
+		answerer.Dispose();
 		B.quitFlag = true;
 		foreach (object c in B.htControls.Values.Cast<object>().ToList())
 			if (c is Form f) f.Dispose();
