@@ -25,8 +25,8 @@ namespace Telnorel
 		/// shows the stop message. For xiaoshu, the two flags are cleared first, and the whole
 		/// record is replayed from its first mark into a working string in which some Z marks
 		/// cancel earlier marks. The stake is then read from row length+1 of t_ZHUMA, so an empty
-		/// or fully cancelled record gives row 1. Any exception is passed to ShowError with the method name,
-		/// and the method returns an empty string.
+		/// or fully cancelled record gives row 1. Any exception is passed to ShowError with the
+		/// method name, and the method returns an empty string.
 		/// </summary>
 		string __luzi_sumbet() { short var__luzi_i = 0; short var__luzi_bet = 0; string var__luzi_c = ""; string var__luzi_ch = ""; string var__luzi_str3 = ""; string var__luzi_str2 = ""; string var__luzi_str = ""; string var__luzi_str9b = ""; string var__luzi_str6 = ""; string var__luzi_stringb_r = ""; double var_II_step = 1, var_II_last = 0d, var_II_first = 0d; try { if((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true"))
 { var__luzi_touweiflag=Boolean.Parse("false"); var__luzi_gezhongflag=Boolean.Parse("false"); var_II_step = 1; var_II_last = var__luzi_czfstrx.Length; var_II_first = 1d; for(double var_II=var_II_first; var_II <= var_II_last; var_II+=var_II_step) { 

@@ -50,7 +50,7 @@ public sealed class ProgramRun : IDisposable
 				Messages.Add(text);
 				// No to every question, so no download page opens; Yes to an error, so the
 				// program goes on and the test reports it.
-				box.DialogResult = text.StartsWith("An error occurred") ? DialogResult.Yes : DialogResult.No;
+				box.DialogResult = IsError(text) ? DialogResult.Yes : DialogResult.No;
 			}
 		};
 		answerer.Start();
@@ -110,7 +110,10 @@ public sealed class ProgramRun : IDisposable
 		Application.DoEvents();
 	}
 
-	public IEnumerable<string> Errors { get { return Messages.Where(m => m.StartsWith("An error occurred")); } }
+	/// <summary>Whether a box's text is the program's error report.</summary>
+	static bool IsError(string text) { return text.StartsWith("An error occurred"); }
+
+	public IEnumerable<string> Errors { get { return Messages.Where(IsError); } }
 
 	/// <summary>A new user name of letters and digits, as the login form takes them.</summary>
 	public static string NewName() { return "u" + Guid.NewGuid().ToString("N").Substring(0, 9); }
