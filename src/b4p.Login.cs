@@ -7,7 +7,7 @@ System.String __main_app_start()
 		if (htControls["__main_flb"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_flb"]);
 		__main_flb = new FormLib.FormLib((System.Windows.Forms.Form)CEnhancedObject.GetControlStringOrRef("main","Form1"),this) ;htControls["__main_flb"] = __main_flb;CEnhancedObject.htShemotAzamim[__main_flb]="__main_flb";
 		if (htControls["__main_obj1"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_obj1"]);
-		__main_obj1 = new Door.Object((System.Boolean)Boolean.Parse("false".ToLower(b4p.cul)));htControls["__main_obj1"] = __main_obj1;CEnhancedObject.htShemotAzamim[__main_obj1]="__main_obj1";__main_obj1.FromControl((Control)CEnhancedObject.GetControlStringOrRef("main","txtpass"));
+		__main_obj1 = new Door.Object(false);htControls["__main_obj1"] = __main_obj1;CEnhancedObject.htShemotAzamim[__main_obj1]="__main_obj1";__main_obj1.FromControl((Control)CEnhancedObject.GetControlStringOrRef("main","txtpass"));
 		__main_flb.SetPasswordTextBox((TextBox)CEnhancedObject.GetControlStringOrRef("main","txtpass")) ;
 		__main_obj1.FromControl((Control)CEnhancedObject.GetControlStringOrRef("main","txtpassnew"));
 		__main_flb.SetPasswordTextBox((TextBox)CEnhancedObject.GetControlStringOrRef("main","txtpassnew")) ;
@@ -195,7 +195,7 @@ System.String __main_httpselect(System.String var__main_user,System.String var__
 		var__main_buffer=(__main_bit.StringToBytes(var__main_data,0, (int)( var__main_data.Length))) ;
 		__main_request.ContentLength =(var__main_buffer.GetLength(0)) ;
 		if (htControls["__main_binwriter"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_binwriter"]);
-		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),(System.Boolean)Boolean.Parse("true".ToLower(b4p.cul)));htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
+		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),true);htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
 		__main_binwriter.WriteBytes(var__main_buffer);
 		if (htControls["__main_response"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_response"]);
 		__main_response = new HTTP.WebResponse() ;htControls["__main_response"] = __main_response;CEnhancedObject.htShemotAzamim[__main_response]="__main_response";
@@ -231,7 +231,7 @@ System.String __main_httplogselect(System.String var__main_user)
 		var__main_buffer=(__main_bit.StringToBytes(var__main_data,0, (int)( var__main_data.Length))) ;
 		__main_request.ContentLength =(var__main_buffer.GetLength(0)) ;
 		if (htControls["__main_binwriter"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_binwriter"]);
-		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),(System.Boolean)Boolean.Parse("true".ToLower(b4p.cul)));htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
+		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),true);htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
 		__main_binwriter.WriteBytes(var__main_buffer);
 		if (htControls["__main_response"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_response"]);
 		__main_response = new HTTP.WebResponse() ;htControls["__main_response"] = __main_response;CEnhancedObject.htShemotAzamim[__main_response]="__main_response";
@@ -268,7 +268,7 @@ System.String __main_httptokencheck()
 		var__main_buffer=(__main_bit.StringToBytes(var__main_data,0, (int)( var__main_data.Length))) ;
 		__main_request.ContentLength =(var__main_buffer.GetLength(0)) ;
 		if (htControls["__main_binwriter"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_binwriter"]);
-		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),(System.Boolean)Boolean.Parse("true".ToLower(b4p.cul)));htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
+		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),true);htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
 		__main_binwriter.WriteBytes(var__main_buffer);
 		if (htControls["__main_response"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_response"]);
 		__main_response = new HTTP.WebResponse() ;htControls["__main_response"] = __main_response;CEnhancedObject.htShemotAzamim[__main_response]="__main_response";
@@ -296,14 +296,14 @@ System.Boolean __main_isright(System.String var__main_textstr)
 		for (; __for4 > __limit4 == ((double) __step4 < 0) ; __for4 = __for4 + (double)__step4) { var__main_j=(__for4.ToString( cul));
 			var__main_k=(var__main_textstr[(int)((var__main_j=="")?0d:double.Parse(var__main_j,cul))]).ToString( cul) ;
 			if(Char.IsPunctuation( var__main_k[0]).ToString( cul).ToLower( cul).ToLower( cul)=="true" ){
-			return (System.Boolean)Boolean.Parse("true"); 
+			return true; 
 			}
 			if(!(47<var__main_k[0]&&var__main_k[0]<58)&&!(64<var__main_k[0]&&var__main_k[0]<91)&&!(96<var__main_k[0]&&var__main_k[0]<123) ){
-			return (System.Boolean)Boolean.Parse("true"); 
+			return true; 
 			}
 			var__main_j=( (var__main_j == "" ? 0d: double.Parse( var__main_j, cul))+1).ToString( cul);
 		}
-		return (System.Boolean)Boolean.Parse("false");
+		return false;
 	}catch(System.Exception __ex__){
 		ShowError(__ex__,"_main_isright");return false;
 	}}

@@ -231,8 +231,8 @@ try{
 // over the span from (0, 0.78*dy) to (dx, dy).
 __luzi_main.line(__luzi_main.foreGraphics,0,(int)((0.78*var__luzi_dy)),(int)(var__luzi_dx),(int)(var__luzi_dy),transColor,true,true);
 // Boolean.Parse of "false" yields false, so both prediction images are hidden.
-__luzi_imgbank.Visible=Boolean.Parse("false".ToLower(cul));
-__luzi_imgplay.Visible=Boolean.Parse("false".ToLower(cul));
+__luzi_imgbank.Visible=false;
+__luzi_imgplay.Visible=false;
 return "";
 }
 
@@ -259,7 +259,7 @@ __luzi_drawdalubps(var__luzi_bps);
 // Random.Next excludes its upper bound, so var__luzi_time_end gets a value from 1 to 9;
 // var__luzi_time_num_token was zeroed just above, before timer2 is enabled.
 var__luzi_time_end=rnd.Next(1,10);
-__luzi_timer2.Enabled=Boolean.Parse("true".ToLower(cul));
+__luzi_timer2.Enabled=true;
 // This string is appended only after the redraw. __luzi_drawdalu compares each new mark with the
 // last character of this string.
 var__luzi_oldbpstr=var__luzi_oldbpstr+"B";
@@ -287,7 +287,7 @@ var__luzi_time_num_token=0;
 var__luzi_bps=var__luzi_bps+"P";
 __luzi_drawdalubps(var__luzi_bps);
 var__luzi_time_end=rnd.Next(1,10);
-__luzi_timer2.Enabled=Boolean.Parse("true".ToLower(cul));
+__luzi_timer2.Enabled=true;
 var__luzi_oldbpstr=var__luzi_oldbpstr+"P";
 __luzi_writebps(var__luzi_bps);
 return "";
@@ -312,8 +312,8 @@ __luzi_main.line(__luzi_main.foreGraphics,(int)((((__luzi_imgbtnclear.Left)/(1))
 if(!LCompareEqual(var__luzi_forestrx,"T")) {
 var__luzi_forestrx="T";
 }
-__luzi_imgbank.Visible=Boolean.Parse("false".ToLower(cul));
-__luzi_imgplay.Visible=Boolean.Parse("false".ToLower(cul));
+__luzi_imgbank.Visible=false;
+__luzi_imgplay.Visible=false;
 // With an empty sequence there is nothing to remove, so only the forecast state is reset.
 if((var__luzi_bps.Length<(1)))
 {

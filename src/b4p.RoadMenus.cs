@@ -52,8 +52,8 @@ namespace Telnorel
 			{
 				this.__luzi_mnuclear();
 				this.__luzi_drawdalubps(var__luzi_bps);
-				__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
-				__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
+				__luzi_imgbank.Visible = false;
+				__luzi_imgplay.Visible = false;
 				
 				return "";
 			}
@@ -122,7 +122,7 @@ namespace Telnorel
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__luzi_binaryfile"]);
 				}
-				__luzi_binaryfile = new BinaryFile.BinaryFile(__luzi_request.GetStream(), bool.Parse("true".ToLower(cul)));
+				__luzi_binaryfile = new BinaryFile.BinaryFile(__luzi_request.GetStream(), true);
 				htControls["__luzi_binaryfile"] = __luzi_binaryfile;
 				CEnhancedObject.htShemotAzamim[__luzi_binaryfile] = "__luzi_binaryfile";
 				__luzi_binaryfile.WriteBytes(var__luzi_buffer);
@@ -195,7 +195,7 @@ namespace Telnorel
 
 				if (CompareEqual(var__main_usertoken, ljmnmf))
 				{
-					ljmfflag = bool.Parse("false");
+					ljmfflag = false;
 				}
 				else if (!(LCompareEqual(ljmnmf, "gameover")))
 				{
@@ -203,20 +203,20 @@ namespace Telnorel
 					{
 						if (((var__luzi_warningflag).ToString().ToLower(cul)).ToLower(cul) == ("true") && LCompareEqual(var__main_usertoken, Other.SubString(ljmnmf, 0, (int)(ljmnmf.Length - 1d))))
 						{
-							ljmfflag = bool.Parse("false");
+							ljmfflag = false;
 						}
 						else if (LCompareEqual(var__main_usertoken, Other.SubString(ljmnmf, 0, (int)(ljmnmf.Length - 1d))))
 						{
 							ljmfstr = ljmnmf[(int)(ljmnmf.Length - 1d)].ToString(cul);
 							((int)System.Windows.Forms.MessageBox.Show("您的账号还有：“" + ljmfstr + " 天”到期，请尽快续费，以免影响使用!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
-							var__luzi_warningflag = bool.Parse("true");
-							ljmfflag = bool.Parse("false");
+							var__luzi_warningflag = true;
+							ljmfflag = false;
 						}
 					}
 					else
 					{
 						((int)System.Windows.Forms.MessageBox.Show("您的账号在别处登录或被强制下线，如非本人操作，请更换密码!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
-						ljmfflag = bool.Parse("true");
+						ljmfflag = true;
 					}
 				}
 
@@ -257,24 +257,24 @@ namespace Telnorel
 		{
 			try
 			{
-				__luzi_timer2.Enabled = bool.Parse("false".ToLower(cul));
-				__main_imgbtnlogin.Visible = bool.Parse("false".ToLower(cul));
-				__main_imgbtnchange.Visible = bool.Parse("true".ToLower(cul));
+				__luzi_timer2.Enabled = false;
+				__main_imgbtnlogin.Visible = false;
+				__main_imgbtnchange.Visible = true;
 				__main_txtuser.Text = var__main_name;
 				__main_txtpass.Text = "";
 				__main_txtverify.Text = "";
 				__main_form1.MyBitmap = Other.GetBitmapFromString(__main_imagelist1[(int)(10d)]);
-				__main_imgbackluzi.Visible = bool.Parse("true".ToLower(cul));
-				__main_txtuser.Enabled = bool.Parse("false".ToLower(cul));
-				__main_txtphone.Visible = bool.Parse("false".ToLower(cul));
-				__main_txtdanhao.Visible = bool.Parse("false".ToLower(cul));
-				__main_txtmahao.Visible = bool.Parse("false".ToLower(cul));
-				__main_txtphone.Visible = bool.Parse("false".ToLower(cul));
-				__main_txtphonever.Visible = bool.Parse("false".ToLower(cul));
-				__main_txtmail.Visible = bool.Parse("false".ToLower(cul));
-				__main_txtwechat.Visible = bool.Parse("false".ToLower(cul));
-				__main_txtqq.Visible = bool.Parse("false".ToLower(cul));
-				__main_imgbtnregister.Visible = bool.Parse("false".ToLower(cul));
+				__main_imgbackluzi.Visible = true;
+				__main_txtuser.Enabled = false;
+				__main_txtphone.Visible = false;
+				__main_txtdanhao.Visible = false;
+				__main_txtmahao.Visible = false;
+				__main_txtphone.Visible = false;
+				__main_txtphonever.Visible = false;
+				__main_txtmail.Visible = false;
+				__main_txtwechat.Visible = false;
+				__main_txtqq.Visible = false;
+				__main_imgbtnregister.Visible = false;
 				__main_form1.show();
 				__main_disimgcode();
 				
@@ -310,14 +310,14 @@ namespace Telnorel
 		{
 			try
 			{
-				__luzi_qkyw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tjzn.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_wxbj.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tdsz.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_bgjg.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_jdpl.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_sddw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_qkyw.Checked = bool.Parse("true".ToLower(cul));
+				__luzi_qkyw.Checked = false;
+				__luzi_tjzn.Checked = false;
+				__luzi_wxbj.Checked = false;
+				__luzi_tdsz.Checked = false;
+				__luzi_bgjg.Checked = false;
+				__luzi_jdpl.Checked = false;
+				__luzi_sddw.Checked = false;
+				__luzi_qkyw.Checked = true;
 				this.__luzi_writechoise("QKYW");
 				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
 				{
@@ -340,14 +340,14 @@ namespace Telnorel
 		{
 			try
 			{
-				__luzi_qkyw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tjzn.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_wxbj.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tdsz.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_bgjg.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_jdpl.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_sddw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tjzn.Checked = bool.Parse("true".ToLower(cul));
+				__luzi_qkyw.Checked = false;
+				__luzi_tjzn.Checked = false;
+				__luzi_wxbj.Checked = false;
+				__luzi_tdsz.Checked = false;
+				__luzi_bgjg.Checked = false;
+				__luzi_jdpl.Checked = false;
+				__luzi_sddw.Checked = false;
+				__luzi_tjzn.Checked = true;
 				this.__luzi_writechoise("TJZN");
 				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
 				{
@@ -370,14 +370,14 @@ namespace Telnorel
 		{
 			try
 			{
-				__luzi_qkyw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tjzn.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_wxbj.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tdsz.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_bgjg.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_jdpl.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_sddw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_wxbj.Checked = bool.Parse("true".ToLower(cul));
+				__luzi_qkyw.Checked = false;
+				__luzi_tjzn.Checked = false;
+				__luzi_wxbj.Checked = false;
+				__luzi_tdsz.Checked = false;
+				__luzi_bgjg.Checked = false;
+				__luzi_jdpl.Checked = false;
+				__luzi_sddw.Checked = false;
+				__luzi_wxbj.Checked = true;
 				this.__luzi_writechoise("WXBJ");
 				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
 				{
@@ -400,14 +400,14 @@ namespace Telnorel
 		{
 			try
 			{
-				__luzi_qkyw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tjzn.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_wxbj.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tdsz.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_bgjg.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_jdpl.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_sddw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tdsz.Checked = bool.Parse("true".ToLower(cul));
+				__luzi_qkyw.Checked = false;
+				__luzi_tjzn.Checked = false;
+				__luzi_wxbj.Checked = false;
+				__luzi_tdsz.Checked = false;
+				__luzi_bgjg.Checked = false;
+				__luzi_jdpl.Checked = false;
+				__luzi_sddw.Checked = false;
+				__luzi_tdsz.Checked = true;
 				this.__luzi_writechoise("TDSZ");
 				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
 				{
@@ -430,14 +430,14 @@ namespace Telnorel
 		{
 			try
 			{
-				__luzi_qkyw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tjzn.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_wxbj.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tdsz.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_bgjg.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_jdpl.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_sddw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_bgjg.Checked = bool.Parse("true".ToLower(cul));
+				__luzi_qkyw.Checked = false;
+				__luzi_tjzn.Checked = false;
+				__luzi_wxbj.Checked = false;
+				__luzi_tdsz.Checked = false;
+				__luzi_bgjg.Checked = false;
+				__luzi_jdpl.Checked = false;
+				__luzi_sddw.Checked = false;
+				__luzi_bgjg.Checked = true;
 				this.__luzi_writechoise("BGJG");
 				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
 				{
@@ -460,14 +460,14 @@ namespace Telnorel
 		{
 			try
 			{
-				__luzi_qkyw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tjzn.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_wxbj.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tdsz.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_bgjg.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_jdpl.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_sddw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_jdpl.Checked = bool.Parse("true".ToLower(cul));
+				__luzi_qkyw.Checked = false;
+				__luzi_tjzn.Checked = false;
+				__luzi_wxbj.Checked = false;
+				__luzi_tdsz.Checked = false;
+				__luzi_bgjg.Checked = false;
+				__luzi_jdpl.Checked = false;
+				__luzi_sddw.Checked = false;
+				__luzi_jdpl.Checked = true;
 				this.__luzi_writechoise("JDPL");
 				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
 				{
@@ -490,14 +490,14 @@ namespace Telnorel
 		{
 			try
 			{
-				__luzi_qkyw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tjzn.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_wxbj.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_tdsz.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_bgjg.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_jdpl.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_sddw.Checked = bool.Parse("false".ToLower(cul));
-				__luzi_sddw.Checked = bool.Parse("true".ToLower(cul));
+				__luzi_qkyw.Checked = false;
+				__luzi_tjzn.Checked = false;
+				__luzi_wxbj.Checked = false;
+				__luzi_tdsz.Checked = false;
+				__luzi_bgjg.Checked = false;
+				__luzi_jdpl.Checked = false;
+				__luzi_sddw.Checked = false;
+				__luzi_sddw.Checked = true;
 				this.__luzi_writechoise("SDDW");
 				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
 				{
@@ -586,7 +586,7 @@ namespace Telnorel
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__luzi_binwriter"]);
 				}
-				__luzi_binwriter = new BinaryFile.BinaryFile(__luzi_request.GetStream(), bool.Parse("true".ToLower(cul)));
+				__luzi_binwriter = new BinaryFile.BinaryFile(__luzi_request.GetStream(), true);
 				htControls["__luzi_binwriter"] = __luzi_binwriter;
 				CEnhancedObject.htShemotAzamim[__luzi_binwriter] = "__luzi_binwriter";
 				__luzi_binwriter.WriteBytes(var__luzi_buffer);
@@ -690,18 +690,18 @@ namespace Telnorel
 				string mlflpp = "";
 				if (LCompareEqual(var__main_flag, "T"))
 				{
-					this.__luzi_displaybp(var__luzi_bpstr, bool.Parse("true"));
+					this.__luzi_displaybp(var__luzi_bpstr, true);
 				}
 				else 
 				{
 					mlflpp = rnd.Next(0, 9).ToString(cul);
 					if ((mlflpp != "" ? double.Parse(mlflpp, cul) : 0) > 6d)
 					{
-						this.__luzi_displaybp(var__luzi_bpstr, bool.Parse("true"));
+						this.__luzi_displaybp(var__luzi_bpstr, true);
 					}
 					else 
 					{
-						this.__luzi_displaybp(var__luzi_bpstr, bool.Parse("false"));
+						this.__luzi_displaybp(var__luzi_bpstr, false);
 					}
 				}
 				
@@ -723,21 +723,21 @@ namespace Telnorel
 			try
 			{
 				string flbpstr2, ljmnum333 = "";
-				__luzi_main.line(__luzi_main.foreGraphics, 0, (int)(0.78d * var__luzi_dy), (int)(var__luzi_dx), (int)(var__luzi_dy), transColor, bool.Parse("true"), bool.Parse("true"));
+				__luzi_main.line(__luzi_main.foreGraphics, 0, (int)(0.78d * var__luzi_dy), (int)(var__luzi_dx), (int)(var__luzi_dy), transColor, true, true);
 				flbpstr2 = this.__luzi_forechoise(var__luzi_bpstr);
 				var__luzi_forecastbp = flbpstr2;
 				if (LCompareEqual(flbpstr2, "B"))
 				{
 					if (LCompareEqual(var__main_flag, "T") || ((var__luzi_dis_rnd_flag).ToString().ToLower(cul)).ToLower(cul) == ("true"))
 					{
-						__luzi_imgbank.Visible = bool.Parse("true".ToLower(cul));
-						__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
+						__luzi_imgbank.Visible = true;
+						__luzi_imgplay.Visible = false;
 						this.__luzi_sumbet();
 					}
 					else if (LCompareEqual(var__main_flag, "F") && LCompareEqual(((var__luzi_dis_rnd_flag).ToString().ToLower(cul)), "false"))
 					{
-						__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
-						__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
+						__luzi_imgbank.Visible = false;
+						__luzi_imgplay.Visible = false;
 						ljmnum333 = ((int)System.Windows.Forms.MessageBox.Show("下一手有投注提示，现在购买正式版获取稳定收益?", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 						if (LCompareEqual(ljmnum333, "6"))
 						{
@@ -749,14 +749,14 @@ namespace Telnorel
 				{
 					if (LCompareEqual(var__main_flag, "T") || ((var__luzi_dis_rnd_flag).ToString().ToLower(cul)).ToLower(cul) == ("true"))
 					{
-						__luzi_imgplay.Visible = bool.Parse("true".ToLower(cul));
-						__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
+						__luzi_imgplay.Visible = true;
+						__luzi_imgbank.Visible = false;
 						this.__luzi_sumbet();
 					}
 					else if (LCompareEqual(var__main_flag, "F") && LCompareEqual(((var__luzi_dis_rnd_flag).ToString().ToLower(cul)), "false"))
 					{
-						__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
-						__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
+						__luzi_imgbank.Visible = false;
+						__luzi_imgplay.Visible = false;
 						ljmnum333 = ((int)System.Windows.Forms.MessageBox.Show("下一手有投注提示，现在购买正式版获取稳定收益?", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 						if (LCompareEqual(ljmnum333, "6"))
 						{
@@ -766,8 +766,8 @@ namespace Telnorel
 				}
 				else 
 				{
-					__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
-					__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
+					__luzi_imgbank.Visible = false;
+					__luzi_imgplay.Visible = false;
 				}
 				
 				return "";

@@ -230,12 +230,12 @@ namespace Telnorel
 
 				var__luzi_rightnumber = var__luzi_wrongnumber = 0;
 
-				var__luzi_gezhongflag = var__luzi_touweiflag = Boolean.Parse("false");
+				var__luzi_gezhongflag = var__luzi_touweiflag = false;
 				var__luzi_zf2long = 0;
 
 				// Stops the countdown so a tick already pending cannot run token checking or bet
 				// choice on the cleared history.
-				__luzi_timer2.Enabled = Boolean.Parse("false".ToLower(cul));
+				__luzi_timer2.Enabled = false;
 
 				var__luzi_oldbpstr = var__luzi_bps = "";
 				var__luzi_dyzstr = var__luzi_xlstr = var__luzi_jystr = "";
@@ -281,7 +281,7 @@ namespace Telnorel
 			{			
 				if (CompareEqual(var__luzi_time_num_token.ToString(cul),var__luzi_time_end.ToString(cul)))
 				{
-					__luzi_timer2.Enabled = Boolean.Parse("false".ToLower(cul));
+					__luzi_timer2.Enabled = false;
 
 					__luzi_tokencheck();
 					__luzi_zhumachoise(var__luzi_bps);
@@ -311,7 +311,7 @@ namespace Telnorel
 			try
 			{
 				var__luzi_prebps = var__luzi_bps + "B";
-				__luzi_timer1.Enabled = Boolean.Parse("true".ToLower(cul));
+				__luzi_timer1.Enabled = true;
 				return "";
 			}
 			catch(Exception ex)
@@ -326,7 +326,7 @@ namespace Telnorel
 			try
 			{
 				var__luzi_prebps = var__luzi_bps + "P";
-				__luzi_timer1.Enabled = Boolean.Parse("true".ToLower(cul));
+				__luzi_timer1.Enabled = true;
 				return "";
 			}
 			catch(Exception ex)
@@ -402,7 +402,7 @@ namespace Telnorel
 				}
 				if (LCompareEqual(var__luzi_time_num.ToString(cul),"6"))
 				{
-					__luzi_timer1.Enabled = Boolean.Parse("false".ToLower(cul));
+					__luzi_timer1.Enabled = false;
 					var__luzi_prebps = "";
 					var__luzi_time_num = 0;
 				}

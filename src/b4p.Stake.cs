@@ -29,7 +29,7 @@ namespace Telnorel
 		/// method name, and the method returns an empty string.
 		/// </summary>
 		string __luzi_sumbet() { short var__luzi_i = 0; short var__luzi_bet = 0; string var__luzi_c = ""; string var__luzi_ch = ""; string var__luzi_str3 = ""; string var__luzi_str2 = ""; string var__luzi_str = ""; string var__luzi_str9b = ""; string var__luzi_str6 = ""; string var__luzi_stringb_r = ""; double var_II_step = 1, var_II_last = 0d, var_II_first = 0d; try { if((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true"))
-{ var__luzi_touweiflag=Boolean.Parse("false"); var__luzi_gezhongflag=Boolean.Parse("false"); var_II_step = 1; var_II_last = var__luzi_czfstrx.Length; var_II_first = 1d; for(double var_II=var_II_first; var_II <= var_II_last; var_II+=var_II_step) { 
+{ var__luzi_touweiflag=false; var__luzi_gezhongflag=false; var_II_step = 1; var_II_last = var__luzi_czfstrx.Length; var_II_first = 1d; for(double var_II=var_II_first; var_II <= var_II_last; var_II+=var_II_step) { 
 
 // The length-zero test can't succeed, because a mark has just been appended. The last mark is read
 // before the touwei trim, and the last two marks are read after it. After FFZFFZ, the next Z drops
@@ -41,17 +41,17 @@ namespace Telnorel
 // string to FF, giving row 3.
 var__luzi_str+=var__luzi_czfstrx[(int)(Double.Parse(var_II.ToString(cul),cul)-1)].ToString(cul); if((var__luzi_str.Length.ToString(cul))==("0"))
 { var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } if(var__luzi_str.Length>0) { var__luzi_c=var__luzi_str[(int)(var__luzi_str.Length-1)].ToString(cul); if((LCompareEqual(var__luzi_c,"Z"))&&((var__luzi_touweiflag.ToString().ToLower(cul).ToLower(cul))==("true")))
-{ var__luzi_str=Other.SubString(var__luzi_str,0,Math.Max(0,var__luzi_str.Length-4)); var__luzi_touweiflag=Boolean.Parse("false"); } if(var__luzi_str.Length>1) { var__luzi_str9b=Other.SubString(var__luzi_str,(int)((var__luzi_str.Length-2)),2); if(var__luzi_str.Length>(5))
+{ var__luzi_str=Other.SubString(var__luzi_str,0,Math.Max(0,var__luzi_str.Length-4)); var__luzi_touweiflag=false; } if(var__luzi_str.Length>1) { var__luzi_str9b=Other.SubString(var__luzi_str,(int)((var__luzi_str.Length-2)),2); if(var__luzi_str.Length>(5))
 { var__luzi_str6=Other.SubString(var__luzi_str,(int)((var__luzi_str.Length-6)),6); if(LCompareEqual(var__luzi_str6,"FFZFFZ"))
-{ var__luzi_touweiflag=Boolean.Parse("true"); } } if(LCompareEqual(var__luzi_str9b,"ZZ"))
+{ var__luzi_touweiflag=true; } } if(LCompareEqual(var__luzi_str9b,"ZZ"))
 { var__luzi_i=(short)(((var__luzi_str.Length-5))); if(var__luzi_i<=0)
-{ var__luzi_i=(short)(1); var__luzi_str=""; var__luzi_gezhongflag=Boolean.Parse("false"); } else if(var__luzi_i>0)
-{ var__luzi_str=Other.SubString(var__luzi_str,0,(int)(var__luzi_i)); var__luzi_gezhongflag=Boolean.Parse("false"); } } else if((LCompareEqual(var__luzi_c,"Z"))&&((var__luzi_gezhongflag.ToString().ToLower(cul).ToLower(cul))==("true")))
+{ var__luzi_i=(short)(1); var__luzi_str=""; var__luzi_gezhongflag=false; } else if(var__luzi_i>0)
+{ var__luzi_str=Other.SubString(var__luzi_str,0,(int)(var__luzi_i)); var__luzi_gezhongflag=false; } } else if((LCompareEqual(var__luzi_c,"Z"))&&((var__luzi_gezhongflag.ToString().ToLower(cul).ToLower(cul))==("true")))
 { var__luzi_i=(short)(((var__luzi_str.Length-4))); if(var__luzi_i<=0)
-{ var__luzi_i=(short)(1); var__luzi_str=""; var__luzi_gezhongflag=Boolean.Parse("false"); } else if(var__luzi_i>0)
-{ var__luzi_str=Other.SubString(var__luzi_str,0,(int)(var__luzi_i)); var__luzi_gezhongflag=Boolean.Parse("false"); } } else if(LCompareEqual(var__luzi_c,"Z"))
-{ var__luzi_gezhongflag=Boolean.Parse("true"); } } else if(LCompareEqual(var__luzi_c,"Z"))
-{ var__luzi_gezhongflag=Boolean.Parse("true"); } } }
+{ var__luzi_i=(short)(1); var__luzi_str=""; var__luzi_gezhongflag=false; } else if(var__luzi_i>0)
+{ var__luzi_str=Other.SubString(var__luzi_str,0,(int)(var__luzi_i)); var__luzi_gezhongflag=false; } } else if(LCompareEqual(var__luzi_c,"Z"))
+{ var__luzi_gezhongflag=true; } } else if(LCompareEqual(var__luzi_c,"Z"))
+{ var__luzi_gezhongflag=true; } } }
 
 // A zero from the table becomes 1, and var__luzi_lastbet keeps the result, which the shenjin and
 // mabao Z branches double. In shenjin, a record ending in Z doubles the last stake, so 4 becomes
@@ -112,10 +112,10 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 { var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } else if(var__luzi_czfstrx.Length>var__luzi_zf2long)
 { var__luzi_czfstrx=Other.SubString(var__luzi_czfstrx,(int)((var__luzi_czfstrx.Length-var__luzi_zf2long)),(int)(var__luzi_zf2long)); } if(var__luzi_czfstrx.Length>0) { var__luzi_c=var__luzi_czfstrx[(int)(var__luzi_czfstrx.Length-1)].ToString(cul); if(LCompareEqual(var__luzi_c,"Z"))
 { if((var__luzi_zhuma2.ToString().ToLower(cul).ToLower(cul))==("true"))
-{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=Boolean.Parse("false"); var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } else { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length),2]); var__luzi_zhuma2=Boolean.Parse("true"); } } else { if((LCompareEqual(var__luzi_czfstrx,"FFFFFFFFF"))||(var__luzi_czfstrx.Length>(9)))
-{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=Boolean.Parse("false"); var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("爆揽！！！损失127个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } if((var__luzi_zhuma2.ToString().ToLower(cul).ToLower(cul))==("true"))
+{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } else { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length),2]); var__luzi_zhuma2=true; } } else { if((LCompareEqual(var__luzi_czfstrx,"FFFFFFFFF"))||(var__luzi_czfstrx.Length>(9)))
+{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("爆揽！！！损失127个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } if((var__luzi_zhuma2.ToString().ToLower(cul).ToLower(cul))==("true"))
 { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length),2]); } else { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length+(1)),1]); } } if(LCompareEqual(var__luzi_bet.ToString(cul),"0"))
-{ var__luzi_bet=(short)(1); var__luzi_zhuma2=Boolean.Parse("false"); var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } __newsql_sqlwritezhangma((var__luzi_zf2long).ToString(cul),(var__luzi_zhuma2.ToString().ToLower(cul)).ToString(cul)); } __luzi_displaybet((var__luzi_bet.ToString(cul)).ToString(cul)); return ""; } catch(Exception mye) { ShowError(mye,"_luzi_sumbet"); return ""; } }
+{ var__luzi_bet=(short)(1); var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } __newsql_sqlwritezhangma((var__luzi_zf2long).ToString(cul),(var__luzi_zhuma2.ToString().ToLower(cul)).ToString(cul)); } __luzi_displaybet((var__luzi_bet.ToString(cul)).ToString(cul)); return ""; } catch(Exception mye) { ShowError(mye,"_luzi_sumbet"); return ""; } }
 		/// <summary>
 		/// The caption and its colour depend on the stake's size, and each digit is drawn as image
 		/// __main_llnum[digit+10]. The units digit sits 100 px to the right of the clear button's
@@ -140,27 +140,27 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 		/// previous mode are not mixed with the new one.
 		/// </summary>
 		string __luzi_xiaoshu_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 消数揽")); if(!((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
-{ __luzi_shenjin.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_xiaoshu.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_writezmchoise("xiaoshu"); if(var__luzi_bps.Length>(5))
+{ __luzi_shenjin.Checked=false; __luzi_mabao.Checked=false; __luzi_xiaoshu.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("xiaoshu"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_xiaoshu_click"); return ""; } }
 		/// <summary>
 		/// Same steps as the xiaoshu handler, leaving only the shenjin box checked and storing the
 		/// key "shenjin".
 		/// </summary>
 		string __luzi_shenjin_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 胜进揽")); if(!((__luzi_shenjin.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
-{ __luzi_xiaoshu.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_shenjin.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_writezmchoise("shenjin"); if(var__luzi_bps.Length>(5))
+{ __luzi_xiaoshu.Checked=false; __luzi_mabao.Checked=false; __luzi_shenjin.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("shenjin"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_shenjin_click"); return ""; } }
 		/// <summary>
 		/// Same steps for mabao, which __luzi_sumbet handles with two-Z windows and t_ShenJin1.
 		/// </summary>
 		string __luzi_mabao_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 孖宝揽")); if(!((__luzi_mabao.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
-{ __luzi_xiaoshu.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_shenjin.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_writezmchoise("mabao"); if(var__luzi_bps.Length>(5))
+{ __luzi_xiaoshu.Checked=false; __luzi_shenjin.Checked=false; __luzi_mabao.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("mabao"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_mabao_click"); return ""; } }
 		/// <summary>
 		/// The zhangma box is stored under the key "shuanglong", not under its own name, so
 		/// anything that reads the stored choice must map that key back to this box.
 		/// </summary>
 		string __luzi_zhangma_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 双龙揽")); if(!((__luzi_zhangma.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
-{ __luzi_xiaoshu.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_shenjin.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_mabao.Checked=Boolean.Parse("false".ToLower(cul)); __luzi_zhangma.Checked=Boolean.Parse("true".ToLower(cul)); __luzi_writezmchoise("shuanglong"); if(var__luzi_bps.Length>(5))
+{ __luzi_xiaoshu.Checked=false; __luzi_shenjin.Checked=false; __luzi_mabao.Checked=false; __luzi_zhangma.Checked=true; __luzi_writezmchoise("shuanglong"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_zhangma_click"); return ""; } }
 		/// <summary>
 		/// Each button's bitmaps are a pair in __luzi_imgbtn, with the odd index for pressed and

@@ -442,7 +442,7 @@ namespace Telnorel
 			var__luzi_companyname = "QuanoNex 2000-2020";
 			var__luzi_versionnumber = "V1.7.2 VIP珍藏版";
 			var__luzi_versionluzi = "1.70";
-			var__luzi_gaoshenlvflag = bool.Parse("true");
+			var__luzi_gaoshenlvflag = true;
 			var__luzi_x1 = 1.0;
 			var__luzi_y1 = 1.0;
 			var__luzi_win = 0.0;
@@ -540,7 +540,7 @@ namespace Telnorel
 			string var__luzi_type = "";
 			string var__luzi_vip = "";
 			try {
-				var__luzi_fristluzi = bool.Parse("true");
+				var__luzi_fristluzi = true;
 				var__luzi_type = var__main_flag;
 				var__luzi_vip = var__main_vip.ToString(cul);
 				// Both settings are read as text through __newsql_sqlreadzhangma and must parse as
@@ -554,23 +554,23 @@ namespace Telnorel
 				// Flag T with level 999 disables only buylience. Any other combination leaves
 				// every menu as it was. A level of 999.0 formats as "999", so it matches.
 				if (LCompareEqual(var__luzi_type, "F") && LCompareEqual(var__luzi_vip, "0")) {
-					__luzi_qkyw.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_tjzn.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_wxbj.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_tdsz.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_bgjg.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_jdpl.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_sddw.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_qkyw.Enabled = false;
+					__luzi_tjzn.Enabled = false;
+					__luzi_wxbj.Enabled = false;
+					__luzi_tdsz.Enabled = false;
+					__luzi_bgjg.Enabled = false;
+					__luzi_jdpl.Enabled = false;
+					__luzi_sddw.Enabled = false;
 				} else if (LCompareEqual(var__luzi_type, "F") && LCompareEqual(var__luzi_vip, "999")) {
-					__luzi_qkyw.Enabled = bool.Parse("true".ToLower(cul));
-					__luzi_tjzn.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_wxbj.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_tdsz.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_bgjg.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_jdpl.Enabled = bool.Parse("false".ToLower(cul));
-					__luzi_sddw.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_qkyw.Enabled = true;
+					__luzi_tjzn.Enabled = false;
+					__luzi_wxbj.Enabled = false;
+					__luzi_tdsz.Enabled = false;
+					__luzi_bgjg.Enabled = false;
+					__luzi_jdpl.Enabled = false;
+					__luzi_sddw.Enabled = false;
 				} else if (LCompareEqual(var__luzi_type, "T") && LCompareEqual(var__luzi_vip, "999")) {
-					__luzi_buylience.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_buylience.Enabled = false;
 				}
 				// Screen size is copied into the drawing extents, and every grid cursor returns to
 				// 1, so a re-shown form redraws from the first cell.
@@ -591,7 +591,7 @@ namespace Telnorel
 				// are loaded onto it, and the network check comes last, after the form is
 				// populated.
 				__luzi_readzmchoise();
-				__luzi_main.ForeLayer = bool.Parse("true".ToLower(cul));
+				__luzi_main.ForeLayer = true;
 				__luzi_drawgird();
 				__luzi_readbps();
 				__luzi_checkupdate();
@@ -684,7 +684,7 @@ namespace Telnorel
 				if (htControls["__luzi_binaryfile"] != null) {
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__luzi_binaryfile"]);
 				}
-				__luzi_binaryfile = new BinaryFile.BinaryFile(__luzi_request.GetStream(), bool.Parse("true".ToLower(cul)));
+				__luzi_binaryfile = new BinaryFile.BinaryFile(__luzi_request.GetStream(), true);
 				htControls["__luzi_binaryfile"] = __luzi_binaryfile;
 				CEnhancedObject.htShemotAzamim[__luzi_binaryfile] = "__luzi_binaryfile";
 				__luzi_binaryfile.WriteBytes(var__luzi_buffer);
