@@ -25,7 +25,7 @@ System.String __main_mainrun()
 		if (err_main_mainrun>0){var__main_line=(string)localVars[1];var__main_str=(string)localVars[0];
 		if (err_main_mainrun==1) {err_main_mainrun =0; goto labelEx1; }}
 		__newStack0=1;
-		if ((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"run.ini")).ToString( cul).ToLower( cul)=="true"||System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"luzi-journal")).ToString( cul).ToLower( cul).ToLower( cul)=="true")){htStreams.Add("_main_c1",new CStreamReader( System.IO.Path.Combine(b4pdir,"run.ini"),System.Text.UTF8Encoding.UTF8) );
+		if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"run.ini"))||System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"luzi-journal"))){htStreams.Add("_main_c1",new CStreamReader( System.IO.Path.Combine(b4pdir,"run.ini"),System.Text.UTF8Encoding.UTF8) );
 		string __rs__main_vu1=((StreamReader)htStreams["_main_c1"]).ReadLine();
 		var__main_line=( __rs__main_vu1);var__main_str=( __rs__main_vu1==null?"@eof@":( var__main_line));
 		if( LCompareEqual(var__main_str,"run")||var__main_str.Length>3 ){
@@ -72,7 +72,7 @@ System.String __main_mainrun()
 	}}
 System.String __main_form1_close()
 	{try{
-		if((System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"run.ini")).ToString( cul).ToLower( cul)=="true")){
+		if(System.IO.File.Exists(System.IO.Path.Combine(b4pdir,"run.ini"))){
 		System.IO.File.Delete(System.IO.Path.Combine(b4pdir,"run.ini")) ;
 		}
 		return "";
@@ -110,7 +110,7 @@ System.String __main_imgbtnloginclick()
 		__main_verify_spam();
 		return ""; 
 		}
-		if(__main_isright(__main_txtuser.Text).ToString().ToLower( cul).ToLower( cul)=="true" ){
+		if(__main_isright(__main_txtuser.Text) ){
 		((DialogResult)MessageBox.Show("用户名只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_verify_spam();
 		return ""; 
@@ -120,12 +120,12 @@ System.String __main_imgbtnloginclick()
 		__main_verify_spam();
 		return ""; 
 		}
-		if(__main_isright(__main_txtpass.Text).ToString().ToLower( cul).ToLower( cul)=="true" ){
+		if(__main_isright(__main_txtpass.Text) ){
 		((DialogResult)MessageBox.Show("密码只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_verify_spam();
 		return ""; 
 		}
-		if(( (__main_txtverify.Text!=__main_labverify.Text)).ToString( cul).ToLower( cul).ToLower( cul)=="true" ){
+		if(__main_txtverify.Text!=__main_labverify.Text){
 		((DialogResult)MessageBox.Show("验证码不正确，请重新录入!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_verify_spam();
 		return ""; 
@@ -295,7 +295,7 @@ System.Boolean __main_isright(System.String var__main_textstr)
 		Object __step4;double __for4; var__main_j= "0"; __for4= (var__main_j == "" ? 0d: double.Parse( var__main_j, cul)); __step4= 1d;
 		for (; __for4 > __limit4 == ((double) __step4 < 0) ; __for4 = __for4 + (double)__step4) { var__main_j=(__for4.ToString( cul));
 			var__main_k=(var__main_textstr[(int)((var__main_j=="")?0d:double.Parse(var__main_j,cul))]).ToString( cul) ;
-			if(Char.IsPunctuation( var__main_k[0]).ToString( cul).ToLower( cul).ToLower( cul)=="true" ){
+			if(Char.IsPunctuation( var__main_k[0]) ){
 			return true; 
 			}
 			if(!(47<var__main_k[0]&&var__main_k[0]<58)&&!(64<var__main_k[0]&&var__main_k[0]<91)&&!(96<var__main_k[0]&&var__main_k[0]<123) ){

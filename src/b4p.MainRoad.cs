@@ -230,7 +230,6 @@ try{
 // Uses transColor with both flags set, the same call form __luzi_drawdalu uses to blank a cell,
 // over the span from (0, 0.78*dy) to (dx, dy).
 __luzi_main.line(__luzi_main.foreGraphics,0,(int)((0.78*var__luzi_dy)),(int)(var__luzi_dx),(int)(var__luzi_dy),transColor,true,true);
-// Boolean.Parse of "false" yields false, so both prediction images are hidden.
 __luzi_imgbank.Visible=false;
 __luzi_imgplay.Visible=false;
 return "";
@@ -328,10 +327,9 @@ else
 var__luzi_bps=Other.SubString(var__luzi_bps,0,(int)((var__luzi_bps.Length-1)));
 __luzi_readlastbet(var__luzi_bps);
 // var__luzi_zf2long is decremented only when a forecast other than "N" is active and zhangma is
-// checked. Checked converts to "True", which is lowercased to "true". This test reads
-// var__luzi_forecastbp before it is set to "N" further down.
+// checked. This test reads var__luzi_forecastbp before it is set to "N" further down.
 if(!LCompareEqual(var__luzi_forecastbp,"N")) {
-if(((__luzi_zhangma.Checked)+"").ToLower(cul).ToLower(cul)=="true") {
+if(__luzi_zhangma.Checked) {
 var__luzi_zf2long--;
 }
 }

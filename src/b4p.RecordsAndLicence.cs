@@ -298,7 +298,7 @@ namespace Telnorel
                     __newsql_command.CommandText = "SELECT Bet FROM " + 
                         var__newsql_datatable + " WHERE Hand=@Hand";
                     __newsql_data.Value = __newsql_command.ExecuteReader();
-                    if (__newsql_data.ReadNextRow().ToString(cul).ToLower(cul) == "true") {bet = __newsql_data.GetValue(0);} 
+                    if (__newsql_data.ReadNextRow()) {bet = __newsql_data.GetValue(0);} 
           else { bet = "0"; }
                     __newsql_data.Close();__newsql_connection.EndTransaction();
                 }return bet;

@@ -70,7 +70,7 @@ namespace Telnorel
 		{
 			try
 			{
-				if (((bool)System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "run.ini"))).ToString(cul).ToLower(cul) == ("true".ToLower(cul)))
+				if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "run.ini")))
 				{
 					System.IO.File.Delete(System.IO.Path.Combine(b4pdir, "run.ini"));;
 				}
@@ -201,7 +201,7 @@ namespace Telnorel
 				{
 					if ((((ljmnmf.Length - var__main_usertoken.Length)).ToString(cul)) == ("1"))
 					{
-						if (((var__luzi_warningflag).ToString().ToLower(cul)).ToLower(cul) == ("true") && LCompareEqual(var__main_usertoken, Other.SubString(ljmnmf, 0, (int)(ljmnmf.Length - 1d))))
+						if (var__luzi_warningflag && LCompareEqual(var__main_usertoken, Other.SubString(ljmnmf, 0, (int)(ljmnmf.Length - 1d))))
 						{
 							ljmfflag = false;
 						}
@@ -220,7 +220,7 @@ namespace Telnorel
 					}
 				}
 
-				if (((ljmfflag).ToString().ToLower(cul)).ToLower(cul) == ("true"))
+				if (ljmfflag)
 				{
 					this.__luzi_main_close();
 				}
@@ -319,7 +319,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_qkyw.Checked = true;
 				this.__luzi_writechoise("QKYW");
-				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
+				if (!var__luzi_fristluzi)
 				{
 					this.__luzi_refsearch("QKYW");
 				}
@@ -349,7 +349,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_tjzn.Checked = true;
 				this.__luzi_writechoise("TJZN");
-				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
+				if (!var__luzi_fristluzi)
 				{
 					this.__luzi_refsearch("TJZN");
 				}
@@ -379,7 +379,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_wxbj.Checked = true;
 				this.__luzi_writechoise("WXBJ");
-				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
+				if (!var__luzi_fristluzi)
 				{
 					this.__luzi_refsearch("WXBJ");
 				}
@@ -409,7 +409,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_tdsz.Checked = true;
 				this.__luzi_writechoise("TDSZ");
-				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
+				if (!var__luzi_fristluzi)
 				{
 					this.__luzi_refsearch("TDSZ");
 				}
@@ -439,7 +439,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_bgjg.Checked = true;
 				this.__luzi_writechoise("BGJG");
-				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
+				if (!var__luzi_fristluzi)
 				{
 					this.__luzi_refsearch("BGJG");
 				}
@@ -469,7 +469,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_jdpl.Checked = true;
 				this.__luzi_writechoise("JDPL");
-				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
+				if (!var__luzi_fristluzi)
 				{
 					this.__luzi_refsearch("JDPL");
 				}
@@ -499,7 +499,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_sddw.Checked = true;
 				this.__luzi_writechoise("SDDW");
-				if (LCompareEqual(((var__luzi_fristluzi).ToString().ToLower(cul)), "false"))
+				if (!var__luzi_fristluzi)
 				{
 					this.__luzi_refsearch("SDDW");
 				}
@@ -728,13 +728,13 @@ namespace Telnorel
 				var__luzi_forecastbp = flbpstr2;
 				if (LCompareEqual(flbpstr2, "B"))
 				{
-					if (LCompareEqual(var__main_flag, "T") || ((var__luzi_dis_rnd_flag).ToString().ToLower(cul)).ToLower(cul) == ("true"))
+					if (LCompareEqual(var__main_flag, "T") || var__luzi_dis_rnd_flag)
 					{
 						__luzi_imgbank.Visible = true;
 						__luzi_imgplay.Visible = false;
 						this.__luzi_sumbet();
 					}
-					else if (LCompareEqual(var__main_flag, "F") && LCompareEqual(((var__luzi_dis_rnd_flag).ToString().ToLower(cul)), "false"))
+					else if (LCompareEqual(var__main_flag, "F") && !var__luzi_dis_rnd_flag)
 					{
 						__luzi_imgbank.Visible = false;
 						__luzi_imgplay.Visible = false;
@@ -747,13 +747,13 @@ namespace Telnorel
 				}
 				else if (LCompareEqual(flbpstr2, "P"))
 				{
-					if (LCompareEqual(var__main_flag, "T") || ((var__luzi_dis_rnd_flag).ToString().ToLower(cul)).ToLower(cul) == ("true"))
+					if (LCompareEqual(var__main_flag, "T") || var__luzi_dis_rnd_flag)
 					{
 						__luzi_imgplay.Visible = true;
 						__luzi_imgbank.Visible = false;
 						this.__luzi_sumbet();
 					}
-					else if (LCompareEqual(var__main_flag, "F") && LCompareEqual(((var__luzi_dis_rnd_flag).ToString().ToLower(cul)), "false"))
+					else if (LCompareEqual(var__main_flag, "F") && !var__luzi_dis_rnd_flag)
 					{
 						__luzi_imgbank.Visible = false;
 						__luzi_imgplay.Visible = false;

@@ -894,21 +894,21 @@ namespace Telnorel
 					wzfl = var__luzi_reference[(int)num].ToString(cul);
 				}
 				thise = __luzi_foreliao(var__luzi_bpstr);
-				if (__luzi_qkyw.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				if (__luzi_qkyw.Checked)
 				{
 					if (LCompareEqual(wzfl,"B"))
 					{
 						return thise;
 					}
 				}
-				else if (__luzi_tjzn.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				else if (__luzi_tjzn.Checked)
 				{
 					if (LCompareEqual(wzfl,"P"))
 					{
 						return thise;
 					}
 				}
-				else if (__luzi_wxbj.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				else if (__luzi_wxbj.Checked)
 				{
 					// This option returns the reference letter only when __luzi_foreliao gives
 					// something other than "N". The next option does the opposite.
@@ -917,18 +917,18 @@ namespace Telnorel
 						return wzfl;
 					}
 				}
-				else if (__luzi_tdsz.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				else if (__luzi_tdsz.Checked)
 				{
 					if (LCompareEqual(thise,"N"))
 					{
 						return wzfl;
 					}
 				}
-				else if (__luzi_bgjg.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				else if (__luzi_bgjg.Checked)
 				{
 					return thise;
 				}
-				else if (__luzi_jdpl.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")
+				else if (__luzi_jdpl.Checked)
 				{
 					if (CompareEqual(wzfl,thise))
 					{

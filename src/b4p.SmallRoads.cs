@@ -233,7 +233,7 @@ public partial class b4p{
                         while (true) {
                             string scanValue = var__luzi_xl[(int)var__luzi_xlx1, 1];
                             scanCell = scanValue;
-                            if ((!LCompareEqual(scanValue == null ? "" : scanCell, "0")).ToString(cul).ToLower(cul).ToLower(cul) == "true") break;
+                            if (!LCompareEqual(scanValue == null ? "" : scanCell, "0")) break;
                             var__luzi_xlx1--;
                         }
                     }
@@ -484,7 +484,7 @@ public partial class b4p{
                         while (true) {
                             string scanValue = var__luzi_jy[(int)var__luzi_jyx1, 1];
                             scanCell = scanValue;
-                            if ((!LCompareEqual(scanValue == null ? "" : scanCell, "0")).ToString(cul).ToLower(cul).ToLower(cul) == "true") break;
+                            if (!LCompareEqual(scanValue == null ? "" : scanCell, "0")) break;
                             var__luzi_jyx1--;
                         }
                     }

@@ -28,7 +28,7 @@ namespace Telnorel
 		/// or fully cancelled record gives row 1. Any exception is passed to ShowError with the
 		/// method name, and the method returns an empty string.
 		/// </summary>
-		string __luzi_sumbet() { short var__luzi_i = 0; short var__luzi_bet = 0; string var__luzi_c = ""; string var__luzi_ch = ""; string var__luzi_str3 = ""; string var__luzi_str2 = ""; string var__luzi_str = ""; string var__luzi_str9b = ""; string var__luzi_str6 = ""; string var__luzi_stringb_r = ""; double var_II_step = 1, var_II_last = 0d, var_II_first = 0d; try { if((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true"))
+		string __luzi_sumbet() { short var__luzi_i = 0; short var__luzi_bet = 0; string var__luzi_c = ""; string var__luzi_ch = ""; string var__luzi_str3 = ""; string var__luzi_str2 = ""; string var__luzi_str = ""; string var__luzi_str9b = ""; string var__luzi_str6 = ""; string var__luzi_stringb_r = ""; double var_II_step = 1, var_II_last = 0d, var_II_first = 0d; try { if(__luzi_xiaoshu.Checked)
 { var__luzi_touweiflag=false; var__luzi_gezhongflag=false; var_II_step = 1; var_II_last = var__luzi_czfstrx.Length; var_II_first = 1d; for(double var_II=var_II_first; var_II <= var_II_last; var_II+=var_II_step) { 
 
 // The length-zero test can't succeed, because a mark has just been appended. The last mark is read
@@ -40,13 +40,13 @@ namespace Telnorel
 // string, giving row 1. Trace of FFFZFZ: the flag is armed at FFFZ, and the final Z trims the
 // string to FF, giving row 3.
 var__luzi_str+=var__luzi_czfstrx[(int)(Double.Parse(var_II.ToString(cul),cul)-1)].ToString(cul); if((var__luzi_str.Length.ToString(cul))==("0"))
-{ var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } if(var__luzi_str.Length>0) { var__luzi_c=var__luzi_str[(int)(var__luzi_str.Length-1)].ToString(cul); if((LCompareEqual(var__luzi_c,"Z"))&&((var__luzi_touweiflag.ToString().ToLower(cul).ToLower(cul))==("true")))
+{ var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } if(var__luzi_str.Length>0) { var__luzi_c=var__luzi_str[(int)(var__luzi_str.Length-1)].ToString(cul); if((LCompareEqual(var__luzi_c,"Z"))&&(var__luzi_touweiflag))
 { var__luzi_str=Other.SubString(var__luzi_str,0,Math.Max(0,var__luzi_str.Length-4)); var__luzi_touweiflag=false; } if(var__luzi_str.Length>1) { var__luzi_str9b=Other.SubString(var__luzi_str,(int)((var__luzi_str.Length-2)),2); if(var__luzi_str.Length>(5))
 { var__luzi_str6=Other.SubString(var__luzi_str,(int)((var__luzi_str.Length-6)),6); if(LCompareEqual(var__luzi_str6,"FFZFFZ"))
 { var__luzi_touweiflag=true; } } if(LCompareEqual(var__luzi_str9b,"ZZ"))
 { var__luzi_i=(short)(((var__luzi_str.Length-5))); if(var__luzi_i<=0)
 { var__luzi_i=(short)(1); var__luzi_str=""; var__luzi_gezhongflag=false; } else if(var__luzi_i>0)
-{ var__luzi_str=Other.SubString(var__luzi_str,0,(int)(var__luzi_i)); var__luzi_gezhongflag=false; } } else if((LCompareEqual(var__luzi_c,"Z"))&&((var__luzi_gezhongflag.ToString().ToLower(cul).ToLower(cul))==("true")))
+{ var__luzi_str=Other.SubString(var__luzi_str,0,(int)(var__luzi_i)); var__luzi_gezhongflag=false; } } else if((LCompareEqual(var__luzi_c,"Z"))&&(var__luzi_gezhongflag))
 { var__luzi_i=(short)(((var__luzi_str.Length-4))); if(var__luzi_i<=0)
 { var__luzi_i=(short)(1); var__luzi_str=""; var__luzi_gezhongflag=false; } else if(var__luzi_i>0)
 { var__luzi_str=Other.SubString(var__luzi_str,0,(int)(var__luzi_i)); var__luzi_gezhongflag=false; } } else if(LCompareEqual(var__luzi_c,"Z"))
@@ -59,7 +59,7 @@ var__luzi_str+=var__luzi_czfstrx[(int)(Double.Parse(var_II.ToString(cul),cul)-1)
 // 6) resets the stake to 1 and replaces the record itself with a single Z, which later calls then
 // start from.
 var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ZHUMA",(var__luzi_str.Length+1).ToString(cul)),cul)); if(LCompareEqual(var__luzi_bet.ToString(cul),"0"))
-{ var__luzi_bet=(short)(1); } var__luzi_lastbet=var__luzi_bet; } else if((__luzi_shenjin.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")) { if((var__luzi_czfstrx.Length.ToString(cul))==("0"))
+{ var__luzi_bet=(short)(1); } var__luzi_lastbet=var__luzi_bet; } else if(__luzi_shenjin.Checked) { if((var__luzi_czfstrx.Length.ToString(cul))==("0"))
 { var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } if(var__luzi_czfstrx.Length>0) { var__luzi_c=var__luzi_czfstrx[(int)(var__luzi_czfstrx.Length-1)].ToString(cul); if(LCompareEqual(var__luzi_c,"Z"))
 { var__luzi_bet=(short)(var__luzi_lastbet*(2)); if((var__luzi_czfstrx.Length>(3))&&((Other.SubString(var__luzi_czfstrx,(int)((var__luzi_czfstrx.Length-3)),3))==("ZZZ")))
 { var__luzi_stringb_r=(((int)System.Windows.Forms.MessageBox.Show("已经完成收益，继续投注可能产生损失，是否退回起始注码?","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.YesNo,System.Windows.Forms.MessageBoxIcon.Question,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); if(LCompareEqual(var__luzi_stringb_r,"6"))
@@ -81,7 +81,7 @@ var__luzi_ch=var__luzi_czfstrx[(int)(Double.Parse(var_II.ToString(cul),cul))].To
 // the same shape as shenjin: on a Z, the doubled stake gets the finish prompt when more than two
 // marks end in ZZ, and Yes again resets the record to a single Z.
 var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin",(var__luzi_i+(1)).ToString(cul)),cul)); if(LCompareEqual(var__luzi_bet.ToString(cul),"0"))
-{ var__luzi_bet=(short)(1); } var__luzi_lastbet=var__luzi_bet; } } } else if((__luzi_mabao.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")) { if((var__luzi_czfstrx.Length.ToString(cul))==("0"))
+{ var__luzi_bet=(short)(1); } var__luzi_lastbet=var__luzi_bet; } } } else if(__luzi_mabao.Checked) { if((var__luzi_czfstrx.Length.ToString(cul))==("0"))
 { var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } if(var__luzi_czfstrx.Length>0) { var__luzi_c=var__luzi_czfstrx[(int)(var__luzi_czfstrx.Length-1)].ToString(cul); if(LCompareEqual(var__luzi_c,"Z"))
 { var__luzi_bet=(short)(var__luzi_lastbet*(2)); if((var__luzi_czfstrx.Length>(2))&&((Other.SubString(var__luzi_czfstrx,(int)((var__luzi_czfstrx.Length-2)),2))==("ZZ")))
 { var__luzi_stringb_r=(((int)System.Windows.Forms.MessageBox.Show("已经完成收益，继续投注可能产生损失，是否退回起始注码?","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.YesNo,System.Windows.Forms.MessageBoxIcon.Question,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); if(LCompareEqual(var__luzi_stringb_r,"6"))
@@ -107,13 +107,13 @@ var__luzi_ch=var__luzi_czfstrx[(int)(Double.Parse(var_II.ToString(cul),cul))].To
 // FFZ gives [3,2], FFZF gives [4,2]. A zero entry resets and warns. The window and flag are saved
 // on every call, and var__luzi_lastbet is left unchanged here.
 var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1)).ToString(cul)),cul)); if(LCompareEqual(var__luzi_bet.ToString(cul),"0"))
-{ var__luzi_bet=(short)(1); } var__luzi_lastbet=var__luzi_bet; } } } else if((__luzi_zhangma.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")) { var__luzi_zf2long+=(1); if(var__luzi_zf2long<(1))
+{ var__luzi_bet=(short)(1); } var__luzi_lastbet=var__luzi_bet; } } } else if(__luzi_zhangma.Checked) { var__luzi_zf2long+=(1); if(var__luzi_zf2long<(1))
 { var__luzi_zf2long=(1); } if((var__luzi_czfstrx.Length.ToString(cul))==("0"))
 { var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } else if(var__luzi_czfstrx.Length>var__luzi_zf2long)
 { var__luzi_czfstrx=Other.SubString(var__luzi_czfstrx,(int)((var__luzi_czfstrx.Length-var__luzi_zf2long)),(int)(var__luzi_zf2long)); } if(var__luzi_czfstrx.Length>0) { var__luzi_c=var__luzi_czfstrx[(int)(var__luzi_czfstrx.Length-1)].ToString(cul); if(LCompareEqual(var__luzi_c,"Z"))
-{ if((var__luzi_zhuma2.ToString().ToLower(cul).ToLower(cul))==("true"))
+{ if(var__luzi_zhuma2)
 { var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } else { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length),2]); var__luzi_zhuma2=true; } } else { if((LCompareEqual(var__luzi_czfstrx,"FFFFFFFFF"))||(var__luzi_czfstrx.Length>(9)))
-{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("爆揽！！！损失127个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } if((var__luzi_zhuma2.ToString().ToLower(cul).ToLower(cul))==("true"))
+{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("爆揽！！！损失127个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } if(var__luzi_zhuma2)
 { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length),2]); } else { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length+(1)),1]); } } if(LCompareEqual(var__luzi_bet.ToString(cul),"0"))
 { var__luzi_bet=(short)(1); var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } __newsql_sqlwritezhangma((var__luzi_zf2long).ToString(cul),(var__luzi_zhuma2.ToString().ToLower(cul)).ToString(cul)); } __luzi_displaybet((var__luzi_bet.ToString(cul)).ToString(cul)); return ""; } catch(Exception mye) { ShowError(mye,"_luzi_sumbet"); return ""; } }
 		/// <summary>
@@ -128,9 +128,9 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 		string __luzi_displaybet(string var__luzi_bet) { string var__luzi_str1 = ""; string var__luzi_str2 = ""; string var__luzi_str3 = ""; try { if(LCompareEqual(var__luzi_bet,"0"))
 { __luzi_main.drawString(__luzi_main.foreGraphics,"请停止下注",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-1)); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))+(10))])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); } else if((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))<10)
 { __luzi_main.drawString(__luzi_main.foreGraphics,"推荐注码为",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-1)); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))+(10))])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); } else if((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))<100)
-{ __luzi_main.drawString(__luzi_main.foreGraphics,"注码为",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-23040)); var__luzi_str1=var__luzi_bet[0].ToString(cul); var__luzi_str2=var__luzi_bet[1].ToString(cul); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str2,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str1,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(80)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); if((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true"))
+{ __luzi_main.drawString(__luzi_main.foreGraphics,"注码为",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-23040)); var__luzi_str1=var__luzi_bet[0].ToString(cul); var__luzi_str2=var__luzi_bet[1].ToString(cul); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str2,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str1,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(80)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); if(__luzi_xiaoshu.Checked)
 { (((int)System.Windows.Forms.MessageBox.Show("已经进入高风险注码区，投注请谨慎！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } else if((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))<1000)
-{ __luzi_main.drawString(__luzi_main.foreGraphics,"注码",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-65536)); var__luzi_str1=var__luzi_bet[0].ToString(cul); var__luzi_str2=var__luzi_bet[1].ToString(cul); var__luzi_str3=var__luzi_bet[2].ToString(cul); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str3,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str2,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(80)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str1,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(60)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); if((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true"))
+{ __luzi_main.drawString(__luzi_main.foreGraphics,"注码",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-65536)); var__luzi_str1=var__luzi_bet[0].ToString(cul); var__luzi_str2=var__luzi_bet[1].ToString(cul); var__luzi_str3=var__luzi_bet[2].ToString(cul); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str3,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str2,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(80)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str1,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(60)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); if(__luzi_xiaoshu.Checked)
 { (((int)System.Windows.Forms.MessageBox.Show("已经进入危险注码区，建议停止投注！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_displaybet"); return ""; } }
 		/// <summary>
 		/// The title is cut to its first 13 characters, the algorithm title, and given this mode's
@@ -139,27 +139,27 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 		/// five characters, the user is warned and __luzi_mnuclear runs, so marks kept under the
 		/// previous mode are not mixed with the new one.
 		/// </summary>
-		string __luzi_xiaoshu_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 消数揽")); if(!((__luzi_xiaoshu.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
+		string __luzi_xiaoshu_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 消数揽")); if(!(__luzi_xiaoshu.Checked))
 { __luzi_shenjin.Checked=false; __luzi_mabao.Checked=false; __luzi_xiaoshu.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("xiaoshu"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_xiaoshu_click"); return ""; } }
 		/// <summary>
 		/// Same steps as the xiaoshu handler, leaving only the shenjin box checked and storing the
 		/// key "shenjin".
 		/// </summary>
-		string __luzi_shenjin_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 胜进揽")); if(!((__luzi_shenjin.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
+		string __luzi_shenjin_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 胜进揽")); if(!(__luzi_shenjin.Checked))
 { __luzi_xiaoshu.Checked=false; __luzi_mabao.Checked=false; __luzi_shenjin.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("shenjin"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_shenjin_click"); return ""; } }
 		/// <summary>
 		/// Same steps for mabao, which __luzi_sumbet handles with two-Z windows and t_ShenJin1.
 		/// </summary>
-		string __luzi_mabao_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 孖宝揽")); if(!((__luzi_mabao.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
+		string __luzi_mabao_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 孖宝揽")); if(!(__luzi_mabao.Checked))
 { __luzi_xiaoshu.Checked=false; __luzi_shenjin.Checked=false; __luzi_mabao.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("mabao"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_mabao_click"); return ""; } }
 		/// <summary>
 		/// The zhangma box is stored under the key "shuanglong", not under its own name, so
 		/// anything that reads the stored choice must map that key back to this box.
 		/// </summary>
-		string __luzi_zhangma_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 双龙揽")); if(!((__luzi_zhangma.Checked.ToString(cul).ToLower(cul).ToLower(cul))==("true")))
+		string __luzi_zhangma_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 双龙揽")); if(!(__luzi_zhangma.Checked))
 { __luzi_xiaoshu.Checked=false; __luzi_shenjin.Checked=false; __luzi_mabao.Checked=false; __luzi_zhangma.Checked=true; __luzi_writezmchoise("shuanglong"); if(var__luzi_bps.Length>(5))
 { (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_zhangma_click"); return ""; } }
 		/// <summary>

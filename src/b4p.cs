@@ -616,8 +616,7 @@ namespace Telnorel
 				// The version text is parsed as a double and truncated to short, so "1.70" is sent
 				// as 1, and "" is sent as 0.
 				var__luzi_data = __luzi_httpcheckupdate((short) ((var__luzi_versionluzi == "") ? 0.0 : double.Parse(var__luzi_versionluzi, cul)));
-				// The Boolean result is turned into lower-case text and compared with "true".
-				if (var__luzi_data != "0" && CompareEqual(var__luzi_data, var__luzi_versionluzi).ToString(cul).ToLower(cul).ToLower(cul) != "true") {
+				if (var__luzi_data != "0" && !CompareEqual(var__luzi_data, var__luzi_versionluzi)) {
 					// The MessageBox result is cast to int and kept as text. DialogResult.Yes has
 					// the value 6, so "6" means the user accepted and the download page is opened.
 					var__luzi_value = ((int) MessageBox.Show("监测到有更新的版本，版本号是：" + var__luzi_data + "。请及时更新!", "quanonex QQ:100000001", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1)).ToString(cul);
