@@ -34,7 +34,7 @@ System.String __main_mainrun()
 		if( var__main_str.Length>12 ){
 		System.IO.File.Delete(System.IO.Path.Combine(b4pdir,"run.ini")) ;
 		System.IO.File.Delete(System.IO.Path.Combine(b4pdir,"luzi8")) ;
-		((DialogResult)MessageBox.Show("程序检查到内部错误，所有记录都已丢失，再次运行程序启动自我修复功能。","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Hand ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("程序检查到内部错误，所有记录都已丢失，再次运行程序启动自我修复功能。","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Hand ,MessageBoxDefaultButton.Button1);
 		if( mainForm!=null ){
 		mainForm.Close() ;}else{
 		CloseProgram() ;}
@@ -44,7 +44,7 @@ System.String __main_mainrun()
 		((StreamWriter)htStreams["_main_c1"]).WriteLine( var__main_str);
 		if(htStreams.Contains("_main_c1")) {((IStream)htStreams["_main_c1"]).Close() ;htStreams.Remove("_main_c1") ;System.GC.Collect();}
 		}
-		((DialogResult)MessageBox.Show("程序已经运行，不可以再次运行，否则会出错。","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("程序已经运行，不可以再次运行，否则会出错。","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
 		if( mainForm!=null ){
 		mainForm.Close() ;}else{
 		CloseProgram() ;}
@@ -106,39 +106,39 @@ System.String __main_ibverify_click()
 System.String __main_imgbtnloginclick()
 	{System.String var__main_result="";System.String var__main_token="";try{
 		if(__main_txtuser.Text.Length<6||__main_txtuser.Text.Length>25 ){
-		((DialogResult)MessageBox.Show("用户名不能少于6个英文字符!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("用户名不能少于6个英文字符!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1);
 		__main_verify_spam();
 		return ""; 
 		}
 		if(__main_isright(__main_txtuser.Text) ){
-		((DialogResult)MessageBox.Show("用户名只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("用户名只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1);
 		__main_verify_spam();
 		return ""; 
 		}
 		if(__main_txtpass.Text.Length<6||__main_txtpass.Text.Length>25 ){
-		((DialogResult)MessageBox.Show("密码不能少于6个字符!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("密码不能少于6个字符!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1);
 		__main_verify_spam();
 		return ""; 
 		}
 		if(__main_isright(__main_txtpass.Text) ){
-		((DialogResult)MessageBox.Show("密码只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("密码只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1);
 		__main_verify_spam();
 		return ""; 
 		}
 		if(__main_txtverify.Text!=__main_labverify.Text){
-		((DialogResult)MessageBox.Show("验证码不正确，请重新录入!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("验证码不正确，请重新录入!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1);
 		__main_verify_spam();
 		return ""; 
 		}
 		var__main_result=(__main_httpselect(__main_txtuser.Text,__main_txtpass.Text)) ;
 		if(LCompareEqual(var__main_result,"0") ){
-		((DialogResult)MessageBox.Show("用户名或密码不正确!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("用户名或密码不正确!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
 		__main_txtuser.Text =("" ) ;
 		__main_txtpass.Text =("" ) ;
 		__main_verify_spam();
 		var__main_loginerror=(var__main_loginerror+1) ;
 		if(LCompareEqual((var__main_loginerror).ToString( cul),"3") ){
-		((DialogResult)MessageBox.Show("多次尝试错误，IP已经被锁!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("多次尝试错误，IP已经被锁!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
 		__main_form1_close();
 		}
 		}else if(LCompareEqual(var__main_result,"2") ){
@@ -146,7 +146,7 @@ System.String __main_imgbtnloginclick()
 		}else if(LCompareEqual(var__main_result,"44") ){
 		var__main_flag=("F" ) ;
 		var__main_vip=(0) ;
-		((DialogResult)MessageBox.Show("您是非授权用户，软件大部分功能无法使用，请谅解！","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("您是非授权用户，软件大部分功能无法使用，请谅解！","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
 		var__main_token=(__main_httplogselect(__main_txtuser.Text)) ;
 		var__main_name=(__main_txtuser.Text) ;
 		var__main_pwd=(__main_txtpass.Text) ;
@@ -156,7 +156,7 @@ System.String __main_imgbtnloginclick()
 		}else if(LCompareEqual(var__main_result,"17") ){
 		var__main_flag=("F" ) ;
 		var__main_vip=(999) ;
-		((DialogResult)MessageBox.Show("您的授权已过期，软件大部分功能无法使用，请尽快续费！","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("您的授权已过期，软件大部分功能无法使用，请尽快续费！","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
 		var__main_token=(__main_httplogselect(__main_txtuser.Text)) ;
 		var__main_name=(__main_txtuser.Text) ;
 		var__main_pwd=(__main_txtpass.Text) ;
@@ -206,7 +206,7 @@ System.String __main_httpselect(System.String var__main_user,System.String var__
 		return __main_loginparsejson(var__main_reply
 		);
 		labelEx1:; 
-		((DialogResult)MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
 		return "2";
 	}catch(System.Exception __ex__){
 		if(__newStack0>0){
@@ -242,7 +242,7 @@ System.String __main_httplogselect(System.String var__main_user)
 		return __main_loginparsejson(var__main_reply
 		);
 		labelEx1:; 
-		((DialogResult)MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
+		MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
 		return "2";
 	}catch(System.Exception __ex__){
 		if(__newStack0>0){

@@ -1,17 +1,11 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.SqlClient;
 using Telnorel.EnhancedControls;
-using Telnorel;
 
 namespace Telnorel
 {
 	public partial class b4p
 	{
 		#region LocalFunctions
-		/// <param name="var__luzi_oldhzstr">String</param>
-		/// <returns>String</returns>
 		private string __luzi_removex(string var__luzi_oldhzstr)
 		{
 			try
@@ -45,7 +39,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_imgbtnclear_click()
 		{
 			try
@@ -65,7 +58,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_main_close()
 		{
 			try
@@ -86,7 +78,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_tokencheck()
 		{
 			try
@@ -147,7 +138,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_request_response()
 		{
 			try
@@ -159,11 +149,11 @@ namespace Telnorel
 				}
 				else if (__luzi_request.ErrorMessage == ("NameResolutionFailure") || __luzi_request.ResponseCode.ToString(cul) == ("-1"))
 				{
-					((int)System.Windows.Forms.MessageBox.Show("网络连接错误!请检查网络设置或者联系运佳中国。" + (char)13 + (char)10 + "Network Error! Please connect quanonex.", "QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+					System.Windows.Forms.MessageBox.Show("网络连接错误!请检查网络设置或者联系运佳中国。" + (char)13 + (char)10 + "Network Error! Please connect quanonex.", "QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				}
 				else
 				{
-					((int)System.Windows.Forms.MessageBox.Show("Error getting response: " + __luzi_request.ErrorMessage + (char)13 + (char)10 + "Response code: " + __luzi_request.ResponseCode.ToString(cul), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+					System.Windows.Forms.MessageBox.Show("Error getting response: " + __luzi_request.ErrorMessage + (char)13 + (char)10 + "Response code: " + __luzi_request.ResponseCode.ToString(cul), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				}
 				
 				return "";
@@ -176,7 +166,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_response_stream()
 		{
 			try
@@ -208,14 +197,14 @@ namespace Telnorel
 						else if (LCompareEqual(var__main_usertoken, Other.SubString(ljmnmf, 0, (int)(ljmnmf.Length - 1d))))
 						{
 							ljmfstr = ljmnmf[(int)(ljmnmf.Length - 1d)].ToString(cul);
-							((int)System.Windows.Forms.MessageBox.Show("您的账号还有：“" + ljmfstr + " 天”到期，请尽快续费，以免影响使用!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+							System.Windows.Forms.MessageBox.Show("您的账号还有：“" + ljmfstr + " 天”到期，请尽快续费，以免影响使用!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 							var__luzi_warningflag = true;
 							ljmfflag = false;
 						}
 					}
 					else
 					{
-						((int)System.Windows.Forms.MessageBox.Show("您的账号在别处登录或被强制下线，如非本人操作，请更换密码!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+						System.Windows.Forms.MessageBox.Show("您的账号在别处登录或被强制下线，如非本人操作，请更换密码!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 						ljmfflag = true;
 					}
 				}
@@ -235,7 +224,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_changepassforcheck()
 		{
 			try
@@ -252,7 +240,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_changepass_click()
 		{
 			try
@@ -288,12 +275,11 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_mnuabout_click()
 		{
 			try
 			{
-				((int)System.Windows.Forms.MessageBox.Show(var__luzi_appname + (char)13 + (char)10 + var__luzi_versionnumber + (char)13 + (char)10 + var__luzi_companyname + (char)13 + (char)10 + var__luzi_emailname, "关于", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+				System.Windows.Forms.MessageBox.Show(var__luzi_appname + (char)13 + (char)10 + var__luzi_versionnumber + (char)13 + (char)10 + var__luzi_companyname + (char)13 + (char)10 + var__luzi_emailname, "关于", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				
 				return "";
 			}
@@ -305,7 +291,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_qkyw_click()
 		{
 			try
@@ -335,7 +320,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_tjzn_click()
 		{
 			try
@@ -365,7 +349,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_wxbj_click()
 		{
 			try
@@ -395,7 +378,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_tdsz_click()
 		{
 			try
@@ -425,7 +407,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_bgjg_click()
 		{
 			try
@@ -455,7 +436,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_jdpl_click()
 		{
 			try
@@ -485,7 +465,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_sddw_click()
 		{
 			try
@@ -515,8 +494,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <param name="var__luzi_methods">String</param>
-		/// <returns>String</returns>
 		private string __luzi_refsearch(string var__luzi_methods)
 		{
 			try
@@ -525,7 +502,7 @@ namespace Telnorel
 				this.__newsql_savedatarecord("t_Choise", "1", "1", "ID|Reference", var__luzi_reference);
 				if (LCompareEqual(var__luzi_reference, "TTT"))
 				{
-					((int)System.Windows.Forms.MessageBox.Show("您是非授权用户或者的授权已过期，软件大部分功能无法使用，请尽快续费！", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+					System.Windows.Forms.MessageBox.Show("您是非授权用户或者的授权已过期，软件大部分功能无法使用，请尽快续费！", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 					var__main_flag = "F";
 					this.__newsql_savedatarecord("t_KEY", "1", "1", "ID|Flag", var__main_flag);
 				}
@@ -540,8 +517,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <param name="var__luzi_methods">String</param>
-		/// <returns>String</returns>
 		private string __luzi_getnetrefrernce(string var__luzi_methods)
 		{
 			string var__R0_tx = "";
@@ -556,7 +531,7 @@ namespace Telnorel
 					if (err_luzi_getnetrefrernce == 1)
 					{
 						err_luzi_getnetrefrernce = 0;
-						((int)System.Windows.Forms.MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+						System.Windows.Forms.MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 						return "2";
 					}
 				}
@@ -619,12 +594,11 @@ namespace Telnorel
 			}
 		}
 
-		/// <returns>String</returns>
 		private string __luzi_buylience_click()
 		{
 			try
 			{
-				((int)System.Windows.Forms.MessageBox.Show("请发送您注册的账号给微信或者QQ：100000001，获取授权！", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+				System.Windows.Forms.MessageBox.Show("请发送您注册的账号给微信或者QQ：100000001，获取授权！", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1);
 				
 				return "";
 			}
@@ -636,8 +610,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <param name="var__luzi_bpstr">String</param>
-		/// <returns>String</returns>
 		private string __luzi_xunhuanzfadd(string var__luzi_bpstr)
 		{
 			try
@@ -646,7 +618,7 @@ namespace Telnorel
 				var__luzi_bptemp = var__luzi_bpstr[(int)(var__luzi_bpstr.Length - 1d)].ToString(cul);
 				if (LCompareEqual(var__luzi_forestrx, "T"))
 				{
-					var__luzi_czfstrx = var__luzi_czfstrx;
+					// With no forecast, no mark is added.
 				}
 				else if (CompareEqual(var__luzi_forestrx, var__luzi_bptemp))
 				{
@@ -681,8 +653,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <param name="var__luzi_bpstr">String</param>
-		/// <returns>String</returns>
 		private string __luzi_zhumachoise(string var__luzi_bpstr)
 		{
 			try
@@ -715,9 +685,6 @@ namespace Telnorel
 			}
 		}
 
-		/// <param name="var__luzi_bpstr">String</param>
-		/// <param name="var__luzi_dis_rnd_flag">bool</param>
-		/// <returns>String</returns>
 		private string __luzi_displaybp(string var__luzi_bpstr, bool var__luzi_dis_rnd_flag)
 		{
 			try

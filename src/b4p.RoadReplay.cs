@@ -11,7 +11,6 @@
  */
 #pragma warning disable 108
 #pragma warning disable 464
-#pragma warning disable 108
 namespace Telnorel
 {
     using System;

@@ -11,12 +11,7 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Data.SQLite;
-using System.Data.SqlClient;
-using System.Data.Common;
 using System.IO;
-using System.Net.Sockets;
-using Telnorel;
 
 namespace Telnorel
 {

@@ -13,7 +13,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Telnorel.EnhancedControls;
-using System.Data.SQLite;
 
 namespace Telnorel
 {
@@ -75,7 +74,7 @@ var__luzi_ch=var__luzi_czfstrx[(int)(Double.Parse(var_II.ToString(cul),cul))].To
 { var__luzi_str3=Other.SubString(var__luzi_czfstrx,(int)((Double.Parse(var_II.ToString(cul),cul)-(2))),3); } if(LCompareEqual(var__luzi_str3,"ZZZ"))
 { var__luzi_i=(short)(0); } if(LCompareEqual(var__luzi_ch,"F"))
 { var__luzi_i=(short)(var__luzi_i+(1)); if(var__luzi_i>21)
-{ var__luzi_i=(short)(1); (((int)System.Windows.Forms.MessageBox.Show("爆揽！！！损失131个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } }
+{ var__luzi_i=(short)(1); System.Windows.Forms.MessageBox.Show("爆揽！！！损失131个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1); } } }
 
 // Row counter+1 is read from t_ShenJin, with zero replaced by 1. The mabao branch that follows has
 // the same shape as shenjin: on a Z, the doubled stake gets the finish prompt when more than two
@@ -97,7 +96,7 @@ var__luzi_ch=var__luzi_czfstrx[(int)(Double.Parse(var_II.ToString(cul),cul))].To
 { var__luzi_str2=Other.SubString(var__luzi_czfstrx,(int)((Double.Parse(var_II.ToString(cul),cul)-(1))),2); } if(LCompareEqual(var__luzi_str2,"ZZ"))
 { var__luzi_i=(short)(0); } if(LCompareEqual(var__luzi_ch,"F"))
 { var__luzi_i=(short)(var__luzi_i+(1)); if(var__luzi_i>12)
-{ var__luzi_i=(short)(1); (((int)System.Windows.Forms.MessageBox.Show("爆揽！！！损失108个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } }
+{ var__luzi_i=(short)(1); System.Windows.Forms.MessageBox.Show("爆揽！！！损失108个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1); } } }
 
 // In zhangma, the window length var__luzi_zf2long grows by one each call, with a floor of 1, and
 // the record is cut to that many trailing marks. The first Z takes column 2 of var__luzi_zhuma10
@@ -112,10 +111,10 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 { var__luzi_bet=(short)(1); var__luzi_lastbet=var__luzi_bet; } else if(var__luzi_czfstrx.Length>var__luzi_zf2long)
 { var__luzi_czfstrx=Other.SubString(var__luzi_czfstrx,(int)((var__luzi_czfstrx.Length-var__luzi_zf2long)),(int)(var__luzi_zf2long)); } if(var__luzi_czfstrx.Length>0) { var__luzi_c=var__luzi_czfstrx[(int)(var__luzi_czfstrx.Length-1)].ToString(cul); if(LCompareEqual(var__luzi_c,"Z"))
 { if(var__luzi_zhuma2)
-{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } else { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length),2]); var__luzi_zhuma2=true; } } else { if((LCompareEqual(var__luzi_czfstrx,"FFFFFFFFF"))||(var__luzi_czfstrx.Length>(9)))
-{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("爆揽！！！损失127个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } if(var__luzi_zhuma2)
+{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1); } else { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length),2]); var__luzi_zhuma2=true; } } else { if((LCompareEqual(var__luzi_czfstrx,"FFFFFFFFF"))||(var__luzi_czfstrx.Length>(9)))
+{ var__luzi_bet=(short)(1); var__luzi_czfstrx=""; var__luzi_zhuma2=false; var__luzi_zf2long=(0); System.Windows.Forms.MessageBox.Show("爆揽！！！损失127个基码，建议停止投注，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error,System.Windows.Forms.MessageBoxDefaultButton.Button1); } if(var__luzi_zhuma2)
 { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length),2]); } else { var__luzi_bet=(short)(var__luzi_zhuma10[(int)(var__luzi_czfstrx.Length+(1)),1]); } } if(LCompareEqual(var__luzi_bet.ToString(cul),"0"))
-{ var__luzi_bet=(short)(1); var__luzi_zhuma2=false; var__luzi_zf2long=(0); (((int)System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } __newsql_sqlwritezhangma((var__luzi_zf2long).ToString(cul),(var__luzi_zhuma2.ToString().ToLower(cul)).ToString(cul)); } __luzi_displaybet((var__luzi_bet.ToString(cul)).ToString(cul)); return ""; } catch(Exception mye) { ShowError(mye,"_luzi_sumbet"); return ""; } }
+{ var__luzi_bet=(short)(1); var__luzi_zhuma2=false; var__luzi_zf2long=(0); System.Windows.Forms.MessageBox.Show("已经收益 1基码，继续投注可能产生损失，现在退回起始注码。","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1); } } __newsql_sqlwritezhangma((var__luzi_zf2long).ToString(cul),(var__luzi_zhuma2.ToString().ToLower(cul)).ToString(cul)); } __luzi_displaybet((var__luzi_bet.ToString(cul)).ToString(cul)); return ""; } catch(Exception mye) { ShowError(mye,"_luzi_sumbet"); return ""; } }
 		/// <summary>
 		/// The caption and its colour depend on the stake's size, and each digit is drawn as image
 		/// __main_llnum[digit+10]. The units digit sits 100 px to the right of the clear button's
@@ -129,9 +128,9 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 { __luzi_main.drawString(__luzi_main.foreGraphics,"请停止下注",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-1)); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))+(10))])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); } else if((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))<10)
 { __luzi_main.drawString(__luzi_main.foreGraphics,"推荐注码为",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-1)); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))+(10))])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); } else if((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))<100)
 { __luzi_main.drawString(__luzi_main.foreGraphics,"注码为",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-23040)); var__luzi_str1=var__luzi_bet[0].ToString(cul); var__luzi_str2=var__luzi_bet[1].ToString(cul); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str2,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str1,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(80)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); if(__luzi_xiaoshu.Checked)
-{ (((int)System.Windows.Forms.MessageBox.Show("已经进入高风险注码区，投注请谨慎！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } else if((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))<1000)
+{ System.Windows.Forms.MessageBox.Show("已经进入高风险注码区，投注请谨慎！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1); } } else if((var__luzi_bet==""?0d:Double.Parse(var__luzi_bet,cul))<1000)
 { __luzi_main.drawString(__luzi_main.foreGraphics,"注码",10d,(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(5)),(int)(__luzi_imgbtnclear.Top/1),960,268,Color.FromArgb(-65536)); var__luzi_str1=var__luzi_bet[0].ToString(cul); var__luzi_str2=var__luzi_bet[1].ToString(cul); var__luzi_str3=var__luzi_bet[2].ToString(cul); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str3,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(100)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str2,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(80)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); __luzi_main.drawImage(__luzi_main.foreGraphics,Other.GetBitmapFromString((object)(__main_llnum[(int)((int)(Double.Parse(var__luzi_str1,cul)))+(10)])),(int)((double)(__luzi_imgbtnclear.Left/1)+(double)(__luzi_imgbtnclear.Width/1)+(60)),(int)(((__luzi_imgbtnclear.Top/1))-(5))); if(__luzi_xiaoshu.Checked)
-{ (((int)System.Windows.Forms.MessageBox.Show("已经进入危险注码区，建议停止投注！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_displaybet"); return ""; } }
+{ System.Windows.Forms.MessageBox.Show("已经进入危险注码区，建议停止投注！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_displaybet"); return ""; } }
 		/// <summary>
 		/// The title is cut to its first 13 characters, the algorithm title, and given this mode's
 		/// suffix on every click, even if the mode is already checked. Only when the box is not
@@ -141,27 +140,27 @@ var__luzi_bet=(short)(Double.Parse(__newsql_readbet("t_ShenJin1",(var__luzi_i+(1
 		/// </summary>
 		string __luzi_xiaoshu_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 消数揽")); if(!(__luzi_xiaoshu.Checked))
 { __luzi_shenjin.Checked=false; __luzi_mabao.Checked=false; __luzi_xiaoshu.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("xiaoshu"); if(var__luzi_bps.Length>(5))
-{ (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_xiaoshu_click"); return ""; } }
+{ System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_xiaoshu_click"); return ""; } }
 		/// <summary>
 		/// Same steps as the xiaoshu handler, leaving only the shenjin box checked and storing the
 		/// key "shenjin".
 		/// </summary>
 		string __luzi_shenjin_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 胜进揽")); if(!(__luzi_shenjin.Checked))
 { __luzi_xiaoshu.Checked=false; __luzi_mabao.Checked=false; __luzi_shenjin.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("shenjin"); if(var__luzi_bps.Length>(5))
-{ (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_shenjin_click"); return ""; } }
+{ System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_shenjin_click"); return ""; } }
 		/// <summary>
 		/// Same steps for mabao, which __luzi_sumbet handles with two-Z windows and t_ShenJin1.
 		/// </summary>
 		string __luzi_mabao_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 孖宝揽")); if(!(__luzi_mabao.Checked))
 { __luzi_xiaoshu.Checked=false; __luzi_shenjin.Checked=false; __luzi_mabao.Checked=true; __luzi_zhangma.Checked=false; __luzi_writezmchoise("mabao"); if(var__luzi_bps.Length>(5))
-{ (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_mabao_click"); return ""; } }
+{ System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_mabao_click"); return ""; } }
 		/// <summary>
 		/// The zhangma box is stored under the key "shuanglong", not under its own name, so
 		/// anything that reads the stored choice must map that key back to this box.
 		/// </summary>
 		string __luzi_zhangma_click() { try { __luzi_main.Text=(Other.SubString(__luzi_main.Text,0,13)+("+ 双龙揽")); if(!(__luzi_zhangma.Checked))
 { __luzi_xiaoshu.Checked=false; __luzi_shenjin.Checked=false; __luzi_mabao.Checked=false; __luzi_zhangma.Checked=true; __luzi_writezmchoise("shuanglong"); if(var__luzi_bps.Length>(5))
-{ (((int)System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1))).ToString(cul); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_zhangma_click"); return ""; } }
+{ System.Windows.Forms.MessageBox.Show("中途更改注码法，会影响注码提示，需要重新记录路单！","quanonex QQ:000000000",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Warning,System.Windows.Forms.MessageBoxDefaultButton.Button1); __luzi_mnuclear(); } } return ""; } catch(Exception mye) { ShowError(mye,"_luzi_zhangma_click"); return ""; } }
 		/// <summary>
 		/// Each button's bitmaps are a pair in __luzi_imgbtn, with the odd index for pressed and
 		/// the even index below it for released. The pairs are 0/1 for prebank, 2/3 for preplay,

@@ -14,7 +14,6 @@ using System.Collections;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -650,7 +649,7 @@ namespace Telnorel
 					var__luzi_str = (string) localVars[0];
 					if (err_luzi_httpcheckupdate == 1) {
 						err_luzi_httpcheckupdate = 0;
-						((int) MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!", "quanonex QQ:100000001", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1)).ToString(cul);
+						MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!", "quanonex QQ:100000001", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 						return "0";
 					}
 				}
