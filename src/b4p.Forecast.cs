@@ -23,56 +23,56 @@ namespace Telnorel
 		{
 			try
 			{
-				var num = false;
-				var text = var__luzi_y.ToString(cul);
+				var written = false;
+				var column = var__luzi_y.ToString(cul);
 				while (true)
 				{
-					if (text == "1")
+					if (column == "1")
 					{
 						var__luzi_xl[var__luzi_x, 1] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "2")
+					else if (column == "2")
 					{
 						var__luzi_xl[var__luzi_x, 2] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "3")
+					else if (column == "3")
 					{
 						var__luzi_xl[var__luzi_x, 3] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "4")
+					else if (column == "4")
 					{
 						var__luzi_xl[var__luzi_x, 4] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "5")
+					else if (column == "5")
 					{
 						var__luzi_xl[var__luzi_x, 5] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "6")
+					else if (column == "6")
 					{
 						var__luzi_xl[var__luzi_x, 6] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
 
-					if (num || !(text == ""))
+					if (written || !(column == ""))
 					{
 						break;
 					}
 
-					text = "0";
+					column = "0";
 				}
 
 				return "";
 			}
-			catch (Exception t)
+			catch (Exception ex)
 			{
 				// Any exception, such as a row index outside the grid, is reported under the
 				// method's label, and the result is still empty.
-				ShowError(t, "_luzi_tianxie9xl");
+				ShowError(ex, "_luzi_tianxie9xl");
 			}
 
 			return "";
@@ -85,54 +85,54 @@ namespace Telnorel
 		{
 			try
 			{
-				var num = false;
-				var text = var__luzi_y.ToString(cul);
+				var written = false;
+				var column = var__luzi_y.ToString(cul);
 				while (true)
 				{
-					if (text == "1")
+					if (column == "1")
 					{
 						var__luzi_jy[var__luzi_x, 1] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "2")
+					else if (column == "2")
 					{
 						var__luzi_jy[var__luzi_x, 2] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "3")
+					else if (column == "3")
 					{
 						var__luzi_jy[var__luzi_x, 3] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "4")
+					else if (column == "4")
 					{
 						var__luzi_jy[var__luzi_x, 4] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "5")
+					else if (column == "5")
 					{
 						var__luzi_jy[var__luzi_x, 5] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
-					else if (text == "6")
+					else if (column == "6")
 					{
 						var__luzi_jy[var__luzi_x, 6] = var__luzi_bp;
-						num = true;
+						written = true;
 					}
 
-					if (num || !(text == ""))
+					if (written || !(column == ""))
 					{
 						break;
 					}
 
-					text = "0";
+					column = "0";
 				}
 
 				return "";
 			}
-			catch (Exception t)
+			catch (Exception ex)
 			{
-				ShowError(t, "_luzi_tianxie9jy");
+				ShowError(ex, "_luzi_tianxie9jy");
 			}
 
 			return "";
@@ -145,34 +145,34 @@ namespace Telnorel
 		/// </summary>
 		private string __luzi_c1100(string var__luzi_str10)
 		{
-			var text = "";
-			var text2 = "";
-			var text3 = "";
+			var secondLast = "";
+			var last = "";
+			var result = "";
 			try
 			{
 				if (var__luzi_str10.Length > 1.0)
 				{
-					text2 = var__luzi_str10[(int)(var__luzi_str10.Length - 1.0)].ToString(cul);
-					text = var__luzi_str10[(int)(var__luzi_str10.Length - 2.0)].ToString(cul);
-					if (CompareEqual(text, text2))
+					last = var__luzi_str10[(int)(var__luzi_str10.Length - 1.0)].ToString(cul);
+					secondLast = var__luzi_str10[(int)(var__luzi_str10.Length - 2.0)].ToString(cul);
+					if (CompareEqual(secondLast, last))
 					{
-						text3 = "1";
+						result = "1";
 					}
 					else
 					{
-						text3 = "0";
+						result = "0";
 					}
 				}
 				else
 				{
-					text3 = "9";
+					result = "9";
 				}
 
-				return text3;
+				return result;
 			}
-			catch (Exception t)
+			catch (Exception ex)
 			{
-				ShowError(t, "_luzi_c1100");
+				ShowError(ex, "_luzi_c1100");
 			}
 
 			// Reached only after an exception, such as a null input, so callers get an empty
@@ -187,277 +187,277 @@ namespace Telnorel
 		/// </summary>
 		private string __luzi_yuchebps(string var__luzi_bpstr)
 		{
-			var text = "";
-			var text2 = "";
-			var text3 = "";
-			var text4 = "";
-			var text5 = "";
-			var text6 = "";
-			var text7 = "";
-			var text8 = "";
-			var text9 = "";
-			var text10 = "";
-			var text11 = "";
-			var text12 = "";
-			var text13 = "";
-			var text14 = "";
-			var text15 = "";
-			var text16 = "";
-			var text17 = "";
-			var num = 0.0;
-			var num2 = 0.0;
-			var num3 = 0.0;
-			var num4 = 0.0;
-			var text18 = "";
+			var previous = "";
+			var current = "";
+			var rawWindow = "";
+			var zfTrack = "";
+			var zfWindow = "";
+			var prevZf = "";
+			var secondTrack = "";
+			var signal = "";
+			var secondWindow = "";
+			var lastZf = "";
+			var rawDigits = "";
+			var forecast = "";
+			var zfDigits = "";
+			var secondDigits = "";
+			var rawSignal = "";
+			var zfSignal = "";
+			var secondSignal = "";
+			var digitsAdded = 0.0;
+			var rawCooldown = 0.0;
+			var zfCooldown = 0.0;
+			var secondCooldown = 0.0;
+			var position = "";
 
 			try
 			{
-				num2 = 0.0;
-				num3 = 0.0;
-				num4 = 0.0;
-				// text15, text16 and text17 hold the signals of the raw, Z/F and second-order
-				// tracks for the current position; "2" means that track gave none.
-				text15 = "2";
-				text16 = "2";
-				text17 = "2";
-				text18 = "1";
-				double num5 = var__luzi_bpstr.Length;
-				// text18 is the text form of the 1-based position counter and is parsed again in
+				rawCooldown = 0.0;
+				zfCooldown = 0.0;
+				secondCooldown = 0.0;
+				// rawSignal, zfSignal and secondSignal hold the signals of the raw, Z/F and
+				// second-order tracks for the current position; "2" means that track gave none.
+				rawSignal = "2";
+				zfSignal = "2";
+				secondSignal = "2";
+				position = "1";
+				double length = var__luzi_bpstr.Length;
+				// position is the text form of the 1-based position counter and is parsed again in
 				// every test. Positions run from 1 to Length, so an empty input skips the loop and
 				// returns an empty string.
-				var num6 = text18 == "" ? 0.0 : double.Parse(text18, cul);
-				for (; num6 <= num5; num6 += 1.0, text18 = num6.ToString(cul))
+				var counter = position == "" ? 0.0 : double.Parse(position, cul);
+				for (; counter <= length; counter += 1.0, position = counter.ToString(cul))
 				{
-					num = 0.0;
-					// From position 2 on, text holds the previous character; at position 1 it
+					digitsAdded = 0.0;
+					// From position 2 on, previous holds the character before; at position 1 it
 					// stays empty, so no Z/F entry is made.
-					if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) > 1.0)
+					if ((position == "" ? 0.0 : double.Parse(position, cul)) > 1.0)
 					{
-						text2 = var__luzi_bpstr[(int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0)].ToString(cul);
-						text = var__luzi_bpstr[(int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0)].ToString(cul);
+						current = var__luzi_bpstr[(int)((position == "" ? 0.0 : double.Parse(position, cul)) - 1.0)].ToString(cul);
+						previous = var__luzi_bpstr[(int)((position == "" ? 0.0 : double.Parse(position, cul)) - 2.0)].ToString(cul);
 					}
 					else
 					{
-						text2 = var__luzi_bpstr[(int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0)].ToString(cul);
+						current = var__luzi_bpstr[(int)((position == "" ? 0.0 : double.Parse(position, cul)) - 1.0)].ToString(cul);
 					}
 
-					// Cooldown for the raw track: num2 counts positions since the last accepted
-					// window. At a count of 3, a window can be read early if the last forecast
-					// character is "0" (an empty forecast has none) and the window is a known
-					// pattern. At 4 the track always reopens, so windows normally do not overlap;
-					// a match at position 3 reopens at position 6.
-					if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) > 3.0 && num2 > 0.0)
+					// Cooldown for the raw track: rawCooldown counts positions since the last
+					// accepted window. At a count of 3, a window can be read early if the last
+					// forecast character is "0" (an empty forecast has none) and the window is a
+					// known pattern. At 4 the track always reopens, so windows normally do not
+					// overlap; a match at position 3 reopens at position 6.
+					if ((position == "" ? 0.0 : double.Parse(position, cul)) > 3.0 && rawCooldown > 0.0)
 					{
-						num2 += 1.0;
-						if (text12.Length > 0 && text12[(int)(text12.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num2.ToString(cul), "3") && (Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "BBB" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "PPP" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "BBP" || Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3) == "PPB"))
+						rawCooldown += 1.0;
+						if (forecast.Length > 0 && forecast[(int)(forecast.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(rawCooldown.ToString(cul), "3") && (Other.SubString(var__luzi_bpstr, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 3.0), 3) == "BBB" || Other.SubString(var__luzi_bpstr, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 3.0), 3) == "PPP" || Other.SubString(var__luzi_bpstr, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 3.0), 3) == "BBP" || Other.SubString(var__luzi_bpstr, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 3.0), 3) == "PPB"))
 						{
-							num2 = 0.0;
+							rawCooldown = 0.0;
 						}
 
-						if (LCompareEqual(num2.ToString(cul), "4"))
+						if (LCompareEqual(rawCooldown.ToString(cul), "4"))
 						{
-							num2 = 0.0;
+							rawCooldown = 0.0;
 						}
 					}
 
 					// While the track is open, reads the three characters starting at offset
-					// position−3. BBB or PPP adds "1" to text11, and BBP or PPB adds "0". Any
+					// position−3. BBB or PPP adds "1" to rawDigits, and BBP or PPB adds "0". Any
 					// other window adds nothing and keeps the track open for the next position.
-					// Once text11 has two digits, its pair result becomes text15.
-					if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) > 2.0 && LCompareEqual(num2.ToString(cul), "0"))
+					// Once rawDigits has two digits, its pair result becomes rawSignal.
+					if ((position == "" ? 0.0 : double.Parse(position, cul)) > 2.0 && LCompareEqual(rawCooldown.ToString(cul), "0"))
 					{
-						text3 = Other.SubString(var__luzi_bpstr, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 3.0), 3);
-						if (LCompareEqual(text3, "BBB") || LCompareEqual(text3, "PPP"))
+						rawWindow = Other.SubString(var__luzi_bpstr, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 3.0), 3);
+						if (LCompareEqual(rawWindow, "BBB") || LCompareEqual(rawWindow, "PPP"))
 						{
-							text11 += "1";
-							num += 1.0;
-							num2 = 1.0;
-							if (__luzi_c1100(text11) != "9")
+							rawDigits += "1";
+							digitsAdded += 1.0;
+							rawCooldown = 1.0;
+							if (__luzi_c1100(rawDigits) != "9")
 							{
-								text8 = __luzi_c1100(text11);
-								text15 = text8;
+								signal = __luzi_c1100(rawDigits);
+								rawSignal = signal;
 							}
 						}
-						else if (LCompareEqual(text3, "BBP") || LCompareEqual(text3, "PPB"))
+						else if (LCompareEqual(rawWindow, "BBP") || LCompareEqual(rawWindow, "PPB"))
 						{
-							text11 += "0";
-							num += 1.0;
-							num2 = 1.0;
-							if (__luzi_c1100(text11) != "9")
+							rawDigits += "0";
+							digitsAdded += 1.0;
+							rawCooldown = 1.0;
+							if (__luzi_c1100(rawDigits) != "9")
 							{
-								text8 = __luzi_c1100(text11);
-								text15 = text8;
+								signal = __luzi_c1100(rawDigits);
+								rawSignal = signal;
 							}
 						}
 					}
 
 					// Adds Z when the current result repeats the previous one and F otherwise, so
-					// text4 is one character shorter than the number of positions read.
-					if (!LCompareEqual(text, ""))
+					// zfTrack is one character shorter than the number of positions read.
+					if (!LCompareEqual(previous, ""))
 					{
-						if (CompareEqual(text, text2))
+						if (CompareEqual(previous, current))
 						{
-							text4 += "Z";
+							zfTrack += "Z";
 						}
 						else
 						{
-							text4 += "F";
+							zfTrack += "F";
 						}
 
 						// Applies the same cooldown as the raw track, shifted by one position
-						// because text4 lags the input by one.
-						if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 > 3.0 && num3 > 0.0)
+						// because zfTrack lags the input by one.
+						if ((position == "" ? 0.0 : double.Parse(position, cul)) - 1.0 > 3.0 && zfCooldown > 0.0)
 						{
-							num3 += 1.0;
-							if (text13.Length > 0 && text13[(int)(text13.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num3.ToString(cul), "3") && (Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "ZZZ" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "FFF" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "ZZF" || Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3) == "FFZ"))
+							zfCooldown += 1.0;
+							if (zfDigits.Length > 0 && zfDigits[(int)(zfDigits.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(zfCooldown.ToString(cul), "3") && (Other.SubString(zfTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 1.0 - 3.0), 3) == "ZZZ" || Other.SubString(zfTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 1.0 - 3.0), 3) == "FFF" || Other.SubString(zfTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 1.0 - 3.0), 3) == "ZZF" || Other.SubString(zfTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 1.0 - 3.0), 3) == "FFZ"))
 							{
-								num3 = 0.0;
+								zfCooldown = 0.0;
 							}
 
-							if (LCompareEqual(num3.ToString(cul), "4"))
+							if (LCompareEqual(zfCooldown.ToString(cul), "4"))
 							{
-								num3 = 0.0;
+								zfCooldown = 0.0;
 							}
 						}
 					}
 
-					// ZZZ or FFF adds "1" to text13, and ZZF or FFZ adds "0"; the pair result of
-					// text13 becomes text16.
-					if (text4.Length > 0.0 && (text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 > 2.0 && LCompareEqual(num3.ToString(cul), "0"))
+					// ZZZ or FFF adds "1" to zfDigits, and ZZF or FFZ adds "0"; the pair result of
+					// zfDigits becomes zfSignal.
+					if (zfTrack.Length > 0.0 && (position == "" ? 0.0 : double.Parse(position, cul)) - 1.0 > 2.0 && LCompareEqual(zfCooldown.ToString(cul), "0"))
 					{
-						text5 = Other.SubString(text4, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 1.0 - 3.0), 3);
-						if (LCompareEqual(text5, "ZZZ") || LCompareEqual(text5, "FFF"))
+						zfWindow = Other.SubString(zfTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 1.0 - 3.0), 3);
+						if (LCompareEqual(zfWindow, "ZZZ") || LCompareEqual(zfWindow, "FFF"))
 						{
-							text13 += "1";
-							num += 1.0;
-							num3 = 1.0;
-							if (__luzi_c1100(text13) != "9")
+							zfDigits += "1";
+							digitsAdded += 1.0;
+							zfCooldown = 1.0;
+							if (__luzi_c1100(zfDigits) != "9")
 							{
-								text8 = __luzi_c1100(text13);
-								text16 = text8;
+								signal = __luzi_c1100(zfDigits);
+								zfSignal = signal;
 							}
 						}
-						else if (LCompareEqual(text5, "ZZF") || LCompareEqual(text5, "FFZ"))
+						else if (LCompareEqual(zfWindow, "ZZF") || LCompareEqual(zfWindow, "FFZ"))
 						{
-							text13 += "0";
-							num += 1.0;
-							num3 = 1.0;
-							if (__luzi_c1100(text13) != "9")
+							zfDigits += "0";
+							digitsAdded += 1.0;
+							zfCooldown = 1.0;
+							if (__luzi_c1100(zfDigits) != "9")
 							{
-								text8 = __luzi_c1100(text13);
-								text16 = text8;
+								signal = __luzi_c1100(zfDigits);
+								zfSignal = signal;
 							}
 						}
 					}
 
-					// Second-order track: compares the last two Z/F entries, so text7 lags the
-					// input by two positions and uses the same windows and cooldown with that
+					// Second-order track: compares the last two Z/F entries, so secondTrack lags
+					// the input by two positions and uses the same windows and cooldown with that
 					// offset.
-					if (text4.Length > 1.0)
+					if (zfTrack.Length > 1.0)
 					{
-						text10 = text4[(int)(text4.Length - 1.0)].ToString(cul);
-						text6 = text4[(int)(text4.Length - 2.0)].ToString(cul);
-						if (CompareEqual(text6, text10))
+						lastZf = zfTrack[(int)(zfTrack.Length - 1.0)].ToString(cul);
+						prevZf = zfTrack[(int)(zfTrack.Length - 2.0)].ToString(cul);
+						if (CompareEqual(prevZf, lastZf))
 						{
-							text7 += "Z";
+							secondTrack += "Z";
 						}
 						else
 						{
-							text7 += "F";
+							secondTrack += "F";
 						}
 
-						if ((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 > 3.0 && num4 > 0.0)
+						if ((position == "" ? 0.0 : double.Parse(position, cul)) - 2.0 > 3.0 && secondCooldown > 0.0)
 						{
-							num4 += 1.0;
-							if (text14.Length > 0 && text14[(int)(text14.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(num4.ToString(cul), "3") && (Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "ZZZ" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "FFF" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "ZZF" || Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3) == "FFZ"))
+							secondCooldown += 1.0;
+							if (secondDigits.Length > 0 && secondDigits[(int)(secondDigits.Length - 1.0)].ToString(cul) == "0" && LCompareEqual(secondCooldown.ToString(cul), "3") && (Other.SubString(secondTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 2.0 - 3.0), 3) == "ZZZ" || Other.SubString(secondTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 2.0 - 3.0), 3) == "FFF" || Other.SubString(secondTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 2.0 - 3.0), 3) == "ZZF" || Other.SubString(secondTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 2.0 - 3.0), 3) == "FFZ"))
 							{
-								num4 = 0.0;
+								secondCooldown = 0.0;
 							}
 
-							if (LCompareEqual(num4.ToString(cul), "4"))
+							if (LCompareEqual(secondCooldown.ToString(cul), "4"))
 							{
-								num4 = 0.0;
-							}
-						}
-					}
-
-					// Window digits go to text14, and its pair result goes to text17.
-					if (text7.Length > 0.0 && (text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 > 2.0 && LCompareEqual(num4.ToString(cul), "0"))
-					{
-						text9 = Other.SubString(text7, (int)((text18 == "" ? 0.0 : double.Parse(text18, cul)) - 2.0 - 3.0), 3);
-						if (LCompareEqual(text9, "ZZZ") || LCompareEqual(text9, "FFF"))
-						{
-							text14 += "1";
-							num += 1.0;
-							num4 = 1.0;
-							if (__luzi_c1100(text14) != "9")
-							{
-								text8 = __luzi_c1100(text14);
-								text17 = text8;
-							}
-						}
-						else if (LCompareEqual(text9, "ZZF") || LCompareEqual(text9, "FFZ"))
-						{
-							text14 += "0";
-							num += 1.0;
-							num4 = 1.0;
-							if (__luzi_c1100(text14) != "9")
-							{
-								text8 = __luzi_c1100(text14);
-								text17 = text8;
+								secondCooldown = 0.0;
 							}
 						}
 					}
 
-					// text8 holds the last signal written at this position, and later tracks
-					// override earlier ones. num counts the digits appended at this position. When
-					// it is more than one, every signal other than "2" must match, or "X" is
-					// recorded. A track that appended a digit without a pair result keeps "2" and
-					// does not block agreement.
-					if (text8.Length.ToString(cul) == "1")
+					// Window digits go to secondDigits, and its pair result goes to secondSignal.
+					if (secondTrack.Length > 0.0 && (position == "" ? 0.0 : double.Parse(position, cul)) - 2.0 > 2.0 && LCompareEqual(secondCooldown.ToString(cul), "0"))
 					{
-						if (num > 1.0)
+						secondWindow = Other.SubString(secondTrack, (int)((position == "" ? 0.0 : double.Parse(position, cul)) - 2.0 - 3.0), 3);
+						if (LCompareEqual(secondWindow, "ZZZ") || LCompareEqual(secondWindow, "FFF"))
 						{
-							if ((CompareEqual(text15, text16) || LCompareEqual(text15, "2") || LCompareEqual(text16, "2")) && (CompareEqual(text15, text17) || LCompareEqual(text15, "2") || LCompareEqual(text17, "2")) && (CompareEqual(text16, text17) || LCompareEqual(text16, "2") || LCompareEqual(text17, "2")))
+							secondDigits += "1";
+							digitsAdded += 1.0;
+							secondCooldown = 1.0;
+							if (__luzi_c1100(secondDigits) != "9")
 							{
-								if (LCompareEqual(text8, "1"))
+								signal = __luzi_c1100(secondDigits);
+								secondSignal = signal;
+							}
+						}
+						else if (LCompareEqual(secondWindow, "ZZF") || LCompareEqual(secondWindow, "FFZ"))
+						{
+							secondDigits += "0";
+							digitsAdded += 1.0;
+							secondCooldown = 1.0;
+							if (__luzi_c1100(secondDigits) != "9")
+							{
+								signal = __luzi_c1100(secondDigits);
+								secondSignal = signal;
+							}
+						}
+					}
+
+					// signal holds the last signal written at this position, and later tracks
+					// override earlier ones. digitsAdded counts the digits appended at this
+					// position. When it is more than one, every signal other than "2" must match,
+					// or "X" is recorded. A track that appended a digit without a pair result keeps
+					// "2" and does not block agreement.
+					if (signal.Length.ToString(cul) == "1")
+					{
+						if (digitsAdded > 1.0)
+						{
+							if ((CompareEqual(rawSignal, zfSignal) || LCompareEqual(rawSignal, "2") || LCompareEqual(zfSignal, "2")) && (CompareEqual(rawSignal, secondSignal) || LCompareEqual(rawSignal, "2") || LCompareEqual(secondSignal, "2")) && (CompareEqual(zfSignal, secondSignal) || LCompareEqual(zfSignal, "2") || LCompareEqual(secondSignal, "2")))
+							{
+								if (LCompareEqual(signal, "1"))
 								{
-									text12 += "1";
+									forecast += "1";
 								}
-								else if (LCompareEqual(text8, "0"))
+								else if (LCompareEqual(signal, "0"))
 								{
-									text12 += "0";
+									forecast += "0";
 								}
 							}
 							else
 							{
-								text12 += "X";
+								forecast += "X";
 							}
 						}
-						else if (LCompareEqual(text8, "1"))
+						else if (LCompareEqual(signal, "1"))
 						{
-							text12 += "1";
+							forecast += "1";
 						}
-						else if (LCompareEqual(text8, "0"))
+						else if (LCompareEqual(signal, "0"))
 						{
-							text12 += "0";
+							forecast += "0";
 						}
 					}
 
 					// Clears the per-position signals so that a signal from this position is not
 					// merged again at the next one.
-					text8 = "";
-					text15 = "2";
-					text16 = "2";
-					text17 = "2";
+					signal = "";
+					rawSignal = "2";
+					zfSignal = "2";
+					secondSignal = "2";
 				}
 
-				return text12;
+				return forecast;
 			}
-			catch (Exception t)
+			catch (Exception ex)
 			{
 				// Any exception drops the partial forecast and returns an empty string.
-				ShowError(t, "_luzi_yuchebps");
+				ShowError(ex, "_luzi_yuchebps");
 			}
 
 			return "";
