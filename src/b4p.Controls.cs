@@ -128,10 +128,10 @@ namespace Telnorel
 		/// from these values alone.
 		/// </summary>
 		private void initialize() {
-			// Each key repeats the routine's name exactly. If htSubs is a Hashtable or Dictionary,
-			// Add throws on a repeated key, so a new routine needs its own key. The delegate type
-			// in each entry has to match the routine's signature for the line to compile, so
-			// changing a routine's parameters also means changing its entry here.
+			// Each key repeats the routine's name exactly. Add throws on a repeated key, so a new
+			// routine needs its own key. The delegate type in each entry has to match the routine's
+			// signature for the line to compile, so changing a routine's parameters also means
+			// changing its entry here.
 			htSubs.Add ("__ini_checkdate", new del0(__ini_checkdate));
 			htSubs.Add ("__ini_checklic", new del0(__ini_checklic));
 			htSubs.Add ("__ini_rechecklic", new del0(__ini_rechecklic));

@@ -19,10 +19,8 @@ namespace Telnorel
 {
 	public partial class b4p
 	{
-		// Function(s)
 		private string __luzi_drawyuchebps(string var__luzi_bpstr)
 		{
-			// initialize local variables
 			string var__luzi_s1= "";
 			// c1 stays empty while var_i is 1, and that is what keeps the Z/F row from drawing
 			// until a previous result exists.

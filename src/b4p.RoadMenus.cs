@@ -5,7 +5,6 @@ namespace Telnorel
 {
 	public partial class b4p
 	{
-		#region LocalFunctions
 		private string __luzi_removex(string var__luzi_oldhzstr)
 		{
 			try
@@ -746,7 +745,5 @@ namespace Telnorel
 				return "";
 			}
 		}
-
-		#endregion		
 	}
 }

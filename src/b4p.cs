@@ -259,7 +259,7 @@ namespace Telnorel
 		[STAThread]
 		private static void Main(string[] args)
 		{
-			Telnorel.b4p rAprogram = new Telnorel.b4p(args);
+			new b4p(args);
 		}
 
 		/// <summary>
