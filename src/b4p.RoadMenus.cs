@@ -10,13 +10,13 @@ namespace Telnorel
 			try
 			{
 				string var__luzi_hzstr = "", var__i = "";
-				double var__luzi_hzlenght, var__luzi_index;
+				double var__luzi_hzlength, var__luzi_index;
 
 				var__luzi_hzstr = var__luzi_oldhzstr;
 				var__i = "1";
-				var__luzi_hzlenght = var__luzi_oldhzstr.Length;
+				var__luzi_hzlength = var__luzi_oldhzstr.Length;
 				var__luzi_index = (var__i != "" ? double.Parse(var__i, cul) : 0);
-				while (var__luzi_index <= var__luzi_hzlenght)
+				while (var__luzi_index <= var__luzi_hzlength)
 				{
 					if (var__luzi_oldhzstr[((int)(var__luzi_oldhzstr.Length - (var__i != "" ? double.Parse(var__i, cul) : 0)))].ToString(cul) == "X") 
 					{
@@ -303,7 +303,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_qkyw.Checked = true;
 				this.__luzi_writechoise("QKYW");
-				if (!var__luzi_fristluzi)
+				if (!var__luzi_firstluzi)
 				{
 					this.__luzi_refsearch("QKYW");
 				}
@@ -332,7 +332,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_tjzn.Checked = true;
 				this.__luzi_writechoise("TJZN");
-				if (!var__luzi_fristluzi)
+				if (!var__luzi_firstluzi)
 				{
 					this.__luzi_refsearch("TJZN");
 				}
@@ -361,7 +361,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_wxbj.Checked = true;
 				this.__luzi_writechoise("WXBJ");
-				if (!var__luzi_fristluzi)
+				if (!var__luzi_firstluzi)
 				{
 					this.__luzi_refsearch("WXBJ");
 				}
@@ -390,7 +390,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_tdsz.Checked = true;
 				this.__luzi_writechoise("TDSZ");
-				if (!var__luzi_fristluzi)
+				if (!var__luzi_firstluzi)
 				{
 					this.__luzi_refsearch("TDSZ");
 				}
@@ -419,7 +419,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_bgjg.Checked = true;
 				this.__luzi_writechoise("BGJG");
-				if (!var__luzi_fristluzi)
+				if (!var__luzi_firstluzi)
 				{
 					this.__luzi_refsearch("BGJG");
 				}
@@ -448,7 +448,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_jdpl.Checked = true;
 				this.__luzi_writechoise("JDPL");
-				if (!var__luzi_fristluzi)
+				if (!var__luzi_firstluzi)
 				{
 					this.__luzi_refsearch("JDPL");
 				}
@@ -477,7 +477,7 @@ namespace Telnorel
 				__luzi_sddw.Checked = false;
 				__luzi_sddw.Checked = true;
 				this.__luzi_writechoise("SDDW");
-				if (!var__luzi_fristluzi)
+				if (!var__luzi_firstluzi)
 				{
 					this.__luzi_refsearch("SDDW");
 				}

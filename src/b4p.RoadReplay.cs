@@ -67,7 +67,7 @@ namespace Telnorel
             string at;
             try
             {
-                var__luzi_fristluzi = false;
+                var__luzi_firstluzi = false;
                 __luzi_clear("DaLu");
                 // c is the 1-based position of the character being placed, kept as a string and
                 // reparsed with cul on each use; ah mirrors it as a double and is compared with

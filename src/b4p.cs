@@ -129,7 +129,7 @@ namespace Telnorel
 		private bool var__luzi_zhuma2;
 		private double var__luzi_zf2long;
 		private double var__luzi_backnumber;
-		private bool var__luzi_fristluzi;
+		private bool var__luzi_firstluzi;
 		private string var__luzi_appname = "";
 		private string var__luzi_emailname = "";
 		private string var__luzi_companyname = "";
@@ -539,7 +539,7 @@ namespace Telnorel
 			string var__luzi_type = "";
 			string var__luzi_vip = "";
 			try {
-				var__luzi_fristluzi = true;
+				var__luzi_firstluzi = true;
 				var__luzi_type = var__main_flag;
 				var__luzi_vip = var__main_vip.ToString(cul);
 				// Both settings are read as text through __newsql_sqlreadzhangma and must parse as
