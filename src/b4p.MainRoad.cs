@@ -305,9 +305,9 @@ private string __luzi_imgbtnback_click()
 
 try{
 // The blanked area starts 5 px right of __luzi_imgbtnclear and 10 px above it, and ends at the
-// fixed point (960,268), so unlike the grid it does not scale with dx or dy. Dividing by 1 leaves
-// the integer values unchanged.
-__luzi_main.line(__luzi_main.foreGraphics,(int)((((__luzi_imgbtnclear.Left)/(1))+((__luzi_imgbtnclear.Width)/(1))+(5))),(int)((((__luzi_imgbtnclear.Top)/(1))-(10))),960,268,transColor,true,true);
+// fixed point (960,268), so unlike the grid it does not scale with dx or dy. fixX and fixY are 1.0,
+// so dividing by them leaves the values unchanged.
+__luzi_main.line(__luzi_main.foreGraphics,(int)((((__luzi_imgbtnclear.Left)/(fixX))+((__luzi_imgbtnclear.Width)/(fixX))+(5))),(int)((((__luzi_imgbtnclear.Top)/(fixY))-(10))),960,268,transColor,true,true);
 if(!LCompareEqual(var__luzi_forestrx,"T")) {
 var__luzi_forestrx="T";
 }

@@ -212,7 +212,7 @@ namespace Telnorel
 		private int err_newsql_getsqlparams;
 		private int err_newsql_savedatarecord;
 		/// <summary>
-		/// Both factors are fixed at 1.0.
+		/// Scale factors for control positions, both fixed at 1.0.
 		/// </summary>
 		public const double fixX = 1.0;
 		public const double fixY = 1.0;
