@@ -106,39 +106,39 @@ System.String __main_ibverify_click()
 System.String __main_imgbtnloginclick()
 	{System.String var__main_result="";System.String var__main_token="";try{
 		if(__main_txtuser.Text.Length<6||__main_txtuser.Text.Length>25 ){
-		MessageBox.Show("用户名不能少于6个英文字符!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1);
+		((DialogResult)MessageBox.Show("用户名不能少于6个英文字符!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_verify_spam();
 		return ""; 
 		}
-		if(__main_isright(__main_txtuser.Text) ){
-		MessageBox.Show("用户名只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1);
+		if(__main_isright(__main_txtuser.Text).ToString().ToLower( cul).ToLower( cul)=="true" ){
+		((DialogResult)MessageBox.Show("用户名只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_verify_spam();
 		return ""; 
 		}
 		if(__main_txtpass.Text.Length<6||__main_txtpass.Text.Length>25 ){
-		MessageBox.Show("密码不能少于6个字符!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1);
+		((DialogResult)MessageBox.Show("密码不能少于6个字符!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_verify_spam();
 		return ""; 
 		}
-		if(__main_isright(__main_txtpass.Text) ){
-		MessageBox.Show("密码只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1);
+		if(__main_isright(__main_txtpass.Text).ToString().ToLower( cul).ToLower( cul)=="true" ){
+		((DialogResult)MessageBox.Show("密码只能是字母或数字的组合!","quanonex QQ:123456789" , MessageBoxButtons.YesNo,MessageBoxIcon.Error ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_verify_spam();
 		return ""; 
 		}
-		if(__main_txtverify.Text!=__main_labverify.Text){
-		MessageBox.Show("验证码不正确，请重新录入!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1);
+		if(( (__main_txtverify.Text!=__main_labverify.Text)).ToString( cul).ToLower( cul).ToLower( cul)=="true" ){
+		((DialogResult)MessageBox.Show("验证码不正确，请重新录入!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Information ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_verify_spam();
 		return ""; 
 		}
 		var__main_result=(__main_httpselect(__main_txtuser.Text,__main_txtpass.Text)) ;
 		if(LCompareEqual(var__main_result,"0") ){
-		MessageBox.Show("用户名或密码不正确!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
+		((DialogResult)MessageBox.Show("用户名或密码不正确!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_txtuser.Text =("" ) ;
 		__main_txtpass.Text =("" ) ;
 		__main_verify_spam();
 		var__main_loginerror=(var__main_loginerror+1) ;
 		if(LCompareEqual((var__main_loginerror).ToString( cul),"3") ){
-		MessageBox.Show("多次尝试错误，IP已经被锁!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
+		((DialogResult)MessageBox.Show("多次尝试错误，IP已经被锁!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		__main_form1_close();
 		}
 		}else if(LCompareEqual(var__main_result,"2") ){
@@ -146,7 +146,7 @@ System.String __main_imgbtnloginclick()
 		}else if(LCompareEqual(var__main_result,"44") ){
 		var__main_flag=("F" ) ;
 		var__main_vip=(0) ;
-		MessageBox.Show("您是非授权用户，软件大部分功能无法使用，请谅解！","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
+		((DialogResult)MessageBox.Show("您是非授权用户，软件大部分功能无法使用，请谅解！","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		var__main_token=(__main_httplogselect(__main_txtuser.Text)) ;
 		var__main_name=(__main_txtuser.Text) ;
 		var__main_pwd=(__main_txtpass.Text) ;
@@ -156,7 +156,7 @@ System.String __main_imgbtnloginclick()
 		}else if(LCompareEqual(var__main_result,"17") ){
 		var__main_flag=("F" ) ;
 		var__main_vip=(999) ;
-		MessageBox.Show("您的授权已过期，软件大部分功能无法使用，请尽快续费！","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
+		((DialogResult)MessageBox.Show("您的授权已过期，软件大部分功能无法使用，请尽快续费！","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		var__main_token=(__main_httplogselect(__main_txtuser.Text)) ;
 		var__main_name=(__main_txtuser.Text) ;
 		var__main_pwd=(__main_txtpass.Text) ;
@@ -195,7 +195,7 @@ System.String __main_httpselect(System.String var__main_user,System.String var__
 		var__main_buffer=(__main_bit.StringToBytes(var__main_data,0, (int)( var__main_data.Length))) ;
 		__main_request.ContentLength =(var__main_buffer.GetLength(0)) ;
 		if (htControls["__main_binwriter"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_binwriter"]);
-		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),true);htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
+		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),(System.Boolean)Boolean.Parse("true".ToLower(b4p.cul)));htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
 		__main_binwriter.WriteBytes(var__main_buffer);
 		if (htControls["__main_response"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_response"]);
 		__main_response = new HTTP.WebResponse() ;htControls["__main_response"] = __main_response;CEnhancedObject.htShemotAzamim[__main_response]="__main_response";
@@ -206,7 +206,7 @@ System.String __main_httpselect(System.String var__main_user,System.String var__
 		return __main_loginparsejson(var__main_reply
 		);
 		labelEx1:; 
-		MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
+		((DialogResult)MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		return "2";
 	}catch(System.Exception __ex__){
 		if(__newStack0>0){
@@ -231,7 +231,7 @@ System.String __main_httplogselect(System.String var__main_user)
 		var__main_buffer=(__main_bit.StringToBytes(var__main_data,0, (int)( var__main_data.Length))) ;
 		__main_request.ContentLength =(var__main_buffer.GetLength(0)) ;
 		if (htControls["__main_binwriter"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_binwriter"]);
-		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),true);htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
+		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),(System.Boolean)Boolean.Parse("true".ToLower(b4p.cul)));htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
 		__main_binwriter.WriteBytes(var__main_buffer);
 		if (htControls["__main_response"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_response"]);
 		__main_response = new HTTP.WebResponse() ;htControls["__main_response"] = __main_response;CEnhancedObject.htShemotAzamim[__main_response]="__main_response";
@@ -242,7 +242,7 @@ System.String __main_httplogselect(System.String var__main_user)
 		return __main_loginparsejson(var__main_reply
 		);
 		labelEx1:; 
-		MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1);
+		((DialogResult)MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!","quanonex QQ:123456789" , MessageBoxButtons.OK,MessageBoxIcon.Warning ,MessageBoxDefaultButton.Button1)).ToString( cul) ;
 		return "2";
 	}catch(System.Exception __ex__){
 		if(__newStack0>0){
@@ -268,7 +268,7 @@ System.String __main_httptokencheck()
 		var__main_buffer=(__main_bit.StringToBytes(var__main_data,0, (int)( var__main_data.Length))) ;
 		__main_request.ContentLength =(var__main_buffer.GetLength(0)) ;
 		if (htControls["__main_binwriter"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_binwriter"]);
-		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),true);htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
+		__main_binwriter = new BinaryFile.BinaryFile(__main_request.GetStream(),(System.Boolean)Boolean.Parse("true".ToLower(b4p.cul)));htControls["__main_binwriter"] = __main_binwriter;CEnhancedObject.htShemotAzamim[__main_binwriter]="__main_binwriter";
 		__main_binwriter.WriteBytes(var__main_buffer);
 		if (htControls["__main_response"] != null) CEnhancedObject.htShemotAzamim.Remove(htControls["__main_response"]);
 		__main_response = new HTTP.WebResponse() ;htControls["__main_response"] = __main_response;CEnhancedObject.htShemotAzamim[__main_response]="__main_response";

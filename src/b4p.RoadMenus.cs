@@ -112,7 +112,7 @@ namespace Telnorel
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__luzi_binaryfile"]);
 				}
-				__luzi_binaryfile = new BinaryFile.BinaryFile(__luzi_request.GetStream(), true);
+				__luzi_binaryfile = new BinaryFile.BinaryFile(__luzi_request.GetStream(), bool.Parse("true".ToLower(cul)));
 				htControls["__luzi_binaryfile"] = __luzi_binaryfile;
 				CEnhancedObject.htShemotAzamim[__luzi_binaryfile] = "__luzi_binaryfile";
 				__luzi_binaryfile.WriteBytes(var__luzi_buffer);
@@ -148,11 +148,11 @@ namespace Telnorel
 				}
 				else if (__luzi_request.ErrorMessage == ("NameResolutionFailure") || __luzi_request.ResponseCode.ToString(cul) == ("-1"))
 				{
-					System.Windows.Forms.MessageBox.Show("网络连接错误!请检查网络设置或者联系运佳中国。" + (char)13 + (char)10 + "Network Error! Please connect quanonex.", "QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+					((int)System.Windows.Forms.MessageBox.Show("网络连接错误!请检查网络设置或者联系运佳中国。" + (char)13 + (char)10 + "Network Error! Please connect quanonex.", "QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 				}
 				else
 				{
-					System.Windows.Forms.MessageBox.Show("Error getting response: " + __luzi_request.ErrorMessage + (char)13 + (char)10 + "Response code: " + __luzi_request.ResponseCode.ToString(cul), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+					((int)System.Windows.Forms.MessageBox.Show("Error getting response: " + __luzi_request.ErrorMessage + (char)13 + (char)10 + "Response code: " + __luzi_request.ResponseCode.ToString(cul), "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 				}
 				
 				return "";
@@ -183,32 +183,32 @@ namespace Telnorel
 
 				if (CompareEqual(var__main_usertoken, ljmnmf))
 				{
-					ljmfflag = false;
+					ljmfflag = bool.Parse("false");
 				}
 				else if (!(LCompareEqual(ljmnmf, "gameover")))
 				{
 					if ((((ljmnmf.Length - var__main_usertoken.Length)).ToString(cul)) == ("1"))
 					{
-						if (var__luzi_warningflag && LCompareEqual(var__main_usertoken, Other.SubString(ljmnmf, 0, (int)(ljmnmf.Length - 1d))))
+						if (((var__luzi_warningflag).ToString().ToLower(cul)).ToLower(cul) == ("true") && LCompareEqual(var__main_usertoken, Other.SubString(ljmnmf, 0, (int)(ljmnmf.Length - 1d))))
 						{
-							ljmfflag = false;
+							ljmfflag = bool.Parse("false");
 						}
 						else if (LCompareEqual(var__main_usertoken, Other.SubString(ljmnmf, 0, (int)(ljmnmf.Length - 1d))))
 						{
 							ljmfstr = ljmnmf[(int)(ljmnmf.Length - 1d)].ToString(cul);
-							System.Windows.Forms.MessageBox.Show("您的账号还有：“" + ljmfstr + " 天”到期，请尽快续费，以免影响使用!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
-							var__luzi_warningflag = true;
-							ljmfflag = false;
+							((int)System.Windows.Forms.MessageBox.Show("您的账号还有：“" + ljmfstr + " 天”到期，请尽快续费，以免影响使用!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+							var__luzi_warningflag = bool.Parse("true");
+							ljmfflag = bool.Parse("false");
 						}
 					}
 					else
 					{
-						System.Windows.Forms.MessageBox.Show("您的账号在别处登录或被强制下线，如非本人操作，请更换密码!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1);
-						ljmfflag = true;
+						((int)System.Windows.Forms.MessageBox.Show("您的账号在别处登录或被强制下线，如非本人操作，请更换密码!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
+						ljmfflag = bool.Parse("true");
 					}
 				}
 
-				if (ljmfflag)
+				if (((ljmfflag).ToString().ToLower(cul)).ToLower(cul) == ("true"))
 				{
 					this.__luzi_main_close();
 				}
@@ -501,7 +501,7 @@ namespace Telnorel
 				this.__newsql_savedatarecord("t_Choise", "1", "1", "ID|Reference", var__luzi_reference);
 				if (LCompareEqual(var__luzi_reference, "TTT"))
 				{
-					System.Windows.Forms.MessageBox.Show("您是非授权用户或者的授权已过期，软件大部分功能无法使用，请尽快续费！", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+					((int)System.Windows.Forms.MessageBox.Show("您是非授权用户或者的授权已过期，软件大部分功能无法使用，请尽快续费！", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 					var__main_flag = "F";
 					this.__newsql_savedatarecord("t_KEY", "1", "1", "ID|Flag", var__main_flag);
 				}
@@ -530,7 +530,7 @@ namespace Telnorel
 					if (err_luzi_getnetrefrernce == 1)
 					{
 						err_luzi_getnetrefrernce = 0;
-						System.Windows.Forms.MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+						((int)System.Windows.Forms.MessageBox.Show("网络故障延迟或测试服务器现在负荷过重，请稍后再试，谢谢!", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 						return "2";
 					}
 				}
@@ -560,7 +560,7 @@ namespace Telnorel
 				{
 					CEnhancedObject.htShemotAzamim.Remove(htControls["__luzi_binwriter"]);
 				}
-				__luzi_binwriter = new BinaryFile.BinaryFile(__luzi_request.GetStream(), true);
+				__luzi_binwriter = new BinaryFile.BinaryFile(__luzi_request.GetStream(), bool.Parse("true".ToLower(cul)));
 				htControls["__luzi_binwriter"] = __luzi_binwriter;
 				CEnhancedObject.htShemotAzamim[__luzi_binwriter] = "__luzi_binwriter";
 				__luzi_binwriter.WriteBytes(var__luzi_buffer);
@@ -597,7 +597,7 @@ namespace Telnorel
 		{
 			try
 			{
-				System.Windows.Forms.MessageBox.Show("请发送您注册的账号给微信或者QQ：100000001，获取授权！", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+				((int)System.Windows.Forms.MessageBox.Show("请发送您注册的账号给微信或者QQ：100000001，获取授权！", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 				
 				return "";
 			}
@@ -659,18 +659,18 @@ namespace Telnorel
 				string mlflpp = "";
 				if (LCompareEqual(var__main_flag, "T"))
 				{
-					this.__luzi_displaybp(var__luzi_bpstr, true);
+					this.__luzi_displaybp(var__luzi_bpstr, bool.Parse("true"));
 				}
 				else 
 				{
 					mlflpp = rnd.Next(0, 9).ToString(cul);
 					if ((mlflpp != "" ? double.Parse(mlflpp, cul) : 0) > 6d)
 					{
-						this.__luzi_displaybp(var__luzi_bpstr, true);
+						this.__luzi_displaybp(var__luzi_bpstr, bool.Parse("true"));
 					}
 					else 
 					{
-						this.__luzi_displaybp(var__luzi_bpstr, false);
+						this.__luzi_displaybp(var__luzi_bpstr, bool.Parse("false"));
 					}
 				}
 				
@@ -689,21 +689,21 @@ namespace Telnorel
 			try
 			{
 				string flbpstr2, ljmnum333 = "";
-				__luzi_main.line(__luzi_main.foreGraphics, 0, (int)(0.78d * var__luzi_dy), (int)(var__luzi_dx), (int)(var__luzi_dy), transColor, true, true);
+				__luzi_main.line(__luzi_main.foreGraphics, 0, (int)(0.78d * var__luzi_dy), (int)(var__luzi_dx), (int)(var__luzi_dy), transColor, bool.Parse("true"), bool.Parse("true"));
 				flbpstr2 = this.__luzi_forechoise(var__luzi_bpstr);
 				var__luzi_forecastbp = flbpstr2;
 				if (LCompareEqual(flbpstr2, "B"))
 				{
-					if (LCompareEqual(var__main_flag, "T") || var__luzi_dis_rnd_flag)
+					if (LCompareEqual(var__main_flag, "T") || ((var__luzi_dis_rnd_flag).ToString().ToLower(cul)).ToLower(cul) == ("true"))
 					{
-						__luzi_imgbank.Visible = true;
-						__luzi_imgplay.Visible = false;
+						__luzi_imgbank.Visible = bool.Parse("true".ToLower(cul));
+						__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
 						this.__luzi_sumbet();
 					}
-					else if (LCompareEqual(var__main_flag, "F") && !var__luzi_dis_rnd_flag)
+					else if (LCompareEqual(var__main_flag, "F") && LCompareEqual(((var__luzi_dis_rnd_flag).ToString().ToLower(cul)), "false"))
 					{
-						__luzi_imgbank.Visible = false;
-						__luzi_imgplay.Visible = false;
+						__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
+						__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
 						ljmnum333 = ((int)System.Windows.Forms.MessageBox.Show("下一手有投注提示，现在购买正式版获取稳定收益?", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 						if (LCompareEqual(ljmnum333, "6"))
 						{
@@ -713,16 +713,16 @@ namespace Telnorel
 				}
 				else if (LCompareEqual(flbpstr2, "P"))
 				{
-					if (LCompareEqual(var__main_flag, "T") || var__luzi_dis_rnd_flag)
+					if (LCompareEqual(var__main_flag, "T") || ((var__luzi_dis_rnd_flag).ToString().ToLower(cul)).ToLower(cul) == ("true"))
 					{
-						__luzi_imgplay.Visible = true;
-						__luzi_imgbank.Visible = false;
+						__luzi_imgplay.Visible = bool.Parse("true".ToLower(cul));
+						__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
 						this.__luzi_sumbet();
 					}
-					else if (LCompareEqual(var__main_flag, "F") && !var__luzi_dis_rnd_flag)
+					else if (LCompareEqual(var__main_flag, "F") && LCompareEqual(((var__luzi_dis_rnd_flag).ToString().ToLower(cul)), "false"))
 					{
-						__luzi_imgbank.Visible = false;
-						__luzi_imgplay.Visible = false;
+						__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
+						__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
 						ljmnum333 = ((int)System.Windows.Forms.MessageBox.Show("下一手有投注提示，现在购买正式版获取稳定收益?", "quanonex QQ:100000001", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button1)).ToString(cul);
 						if (LCompareEqual(ljmnum333, "6"))
 						{
@@ -732,8 +732,8 @@ namespace Telnorel
 				}
 				else 
 				{
-					__luzi_imgbank.Visible = false;
-					__luzi_imgplay.Visible = false;
+					__luzi_imgbank.Visible = bool.Parse("false".ToLower(cul));
+					__luzi_imgplay.Visible = bool.Parse("false".ToLower(cul));
 				}
 				
 				return "";

@@ -276,7 +276,7 @@ namespace Telnorel
 			{			
 				if (CompareEqual(var__luzi_time_num_token.ToString(cul),var__luzi_time_end.ToString(cul)))
 				{
-					__luzi_timer2.Enabled = false;
+					__luzi_timer2.Enabled = Boolean.Parse("false".ToLower(cul));
 
 					__luzi_tokencheck();
 					__luzi_zhumachoise(var__luzi_bps);

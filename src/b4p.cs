@@ -553,23 +553,23 @@ namespace Telnorel
 				// Flag T with level 999 disables only buylience. Any other combination leaves
 				// every menu as it was. A level of 999.0 formats as "999", so it matches.
 				if (LCompareEqual(var__luzi_type, "F") && LCompareEqual(var__luzi_vip, "0")) {
-					__luzi_qkyw.Enabled = false;
-					__luzi_tjzn.Enabled = false;
-					__luzi_wxbj.Enabled = false;
-					__luzi_tdsz.Enabled = false;
-					__luzi_bgjg.Enabled = false;
-					__luzi_jdpl.Enabled = false;
-					__luzi_sddw.Enabled = false;
+					__luzi_qkyw.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_tjzn.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_wxbj.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_tdsz.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_bgjg.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_jdpl.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_sddw.Enabled = bool.Parse("false".ToLower(cul));
 				} else if (LCompareEqual(var__luzi_type, "F") && LCompareEqual(var__luzi_vip, "999")) {
-					__luzi_qkyw.Enabled = true;
-					__luzi_tjzn.Enabled = false;
-					__luzi_wxbj.Enabled = false;
-					__luzi_tdsz.Enabled = false;
-					__luzi_bgjg.Enabled = false;
-					__luzi_jdpl.Enabled = false;
-					__luzi_sddw.Enabled = false;
+					__luzi_qkyw.Enabled = bool.Parse("true".ToLower(cul));
+					__luzi_tjzn.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_wxbj.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_tdsz.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_bgjg.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_jdpl.Enabled = bool.Parse("false".ToLower(cul));
+					__luzi_sddw.Enabled = bool.Parse("false".ToLower(cul));
 				} else if (LCompareEqual(var__luzi_type, "T") && LCompareEqual(var__luzi_vip, "999")) {
-					__luzi_buylience.Enabled = false;
+					__luzi_buylience.Enabled = bool.Parse("false".ToLower(cul));
 				}
 				// Screen size is copied into the drawing extents, and every grid cursor returns to
 				// 1, so a re-shown form redraws from the first cell.
